@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Model;
 using ScrapeEngine;
 using System.Text.RegularExpressions;
 

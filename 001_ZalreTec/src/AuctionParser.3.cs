@@ -165,7 +165,7 @@ namespace ZalreTec
         /// </summary>
         public static DateTime ScrapeEbayTime(string eBayTimePage)
         {
-            HtmlDocument htmlDocument = new HtmlDocument();
+            HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
             htmlDocument.LoadHtml(eBayTimePage);
 
             var nodes = htmlDocument.DocumentNode.SelectNodes("//p");
@@ -958,7 +958,7 @@ namespace ZalreTec
                     return true;
                 }
 
-                HtmlDocument htmlDocument = new HtmlDocument();
+                HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
                 htmlDocument.LoadHtml(strHTML);
                 var priceNodes = htmlDocument.DocumentNode.SelectNodes("//tr/descendant::span[@itemprop='price']/child::text()");
                 if (priceNodes != null)

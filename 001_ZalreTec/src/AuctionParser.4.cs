@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ConversionHelper;
 using HtmlAgilityPack;
 using ScrapeEngine;
 using ScrapeProduct = System.Collections.Generic.IDictionary<string, object>;

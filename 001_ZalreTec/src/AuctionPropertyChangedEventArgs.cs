@@ -1,5 +1,4 @@
 using System;
-using ZalreTec.AuctionsDataSetTableAdapters;
 using System.Data;
 
 namespace ZalreTec

@@ -73,8 +73,8 @@ namespace ZalreTec
                             Logger.LogInformation(MethodBase.GetCurrentMethod(), "Auction " + this.Number + " has been outbid before the pending bid was to be places. The bid was to be placed at " + this.MyBidWhenToPlace, LogCategory.Bid);
                             Logger.LogInformation(MethodBase.GetCurrentMethod(), "Resetting bid status of auction " + this.Number + " from " + this.MyBidStatus + " to OUTBID", LogCategory.Bid);
                             var message = "Your pending bid on item " + this.Number + " has been outbid by another person before your bid was scheduled to be placed.";
-                            if (j != null)
-                                this.j(this, new AuctionBidChangedEventArgs(this, message, BidChangeType.Outbid | BidChangeType.UserIsParticipant));
+                            if (_auctionBidChanged != null)
+                                this._auctionBidChanged(this, new AuctionBidChangedEventArgs(this, message, BidChangeType.Outbid | BidChangeType.UserIsParticipant));
                             this.BidStatus = "OUTBID";
                         }
                     }

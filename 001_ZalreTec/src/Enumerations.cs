@@ -79,7 +79,12 @@ namespace ZalreTec
         BidAttempted = 0x800,
         BidAttributeChanged = 0x1000,
         RefreshCancelled = 0x2000,
-        PreparingBid = 0x4000
+        PreparingBid = 0x4000,
+        BidsChanged = 0x8000,
+        HighBidderLost = 0x10000,
+        HighBidderWon = 0x20000,
+        MyBidStatus = 0x40000,
+        Won = 0x80000
     }
 
     #endregion
@@ -95,7 +100,20 @@ namespace ZalreTec
         AlertMyAuctions = 2,
         AlertSnipeResult = 4,
         AlertAllChanges = 8,
-        AlertNone = 16
+        AlertNone = 16,
+        NotifyMeIfWinning = AlertOutbid,
+        NotifyMeIfLosing = AlertMyAuctions,
+        AlertMeOfEnd = AlertSnipeResult,
+        NotifyMe = AlertAllChanges
+    }
+
+    internal enum eAlertMode
+    {
+        amOutbid = AlertMode.AlertOutbid,
+        amMyAuctions = AlertMode.AlertMyAuctions,
+        amSnipeResults = AlertMode.AlertSnipeResult,
+        amAllChanges = AlertMode.AlertAllChanges,
+        amNone = AlertMode.AlertNone
     }
 
     public enum NotifyMethod

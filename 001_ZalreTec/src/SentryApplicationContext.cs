@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalreTec.Properties;
 using System.Security.Cryptography;
-using ZalreTec.AuctionsDataSetTableAdapters;
 using ScrapeEngine;
 using System.Management;
 using System.Reflection;

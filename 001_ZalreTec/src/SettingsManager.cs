@@ -8,7 +8,6 @@ using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
 using System.Xml;
-using ZalreTec.DialogFactory;
 using ZalreTec.Properties;
 
 #endregion
@@ -17,6 +16,15 @@ namespace ZalreTec
 {
     class SettingsManager
     {
+        internal enum AlertModes : ushort
+        {
+            OutBid = AlertMode.AlertOutbid,
+            MyAuctions = AlertMode.AlertMyAuctions,
+            Snipe = AlertMode.AlertSnipeResult,
+            AllBids = AlertMode.AlertAllChanges,
+            Silent = AlertMode.AlertNone
+        }
+
         #region public properties
 
         public static StringDictionary UrlsSetting

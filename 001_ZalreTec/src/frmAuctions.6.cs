@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using HtmlAgilityPack;
 using ZalreTec.Properties;
-using ZalreTec.AuctionSiteControllers;
-using ZalreTec.BrowserHelper;
 
 namespace ZalreTec
 {

@@ -169,7 +169,7 @@ namespace ZalreTec
             this.Warning = new Label();
             this.gbFreeTrial.SuspendLayout();
             this.flowLayoutPanel1.SuspendLayout();
-            this.errorProvider1.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider1).BeginInit();
             this.tableLayoutPanel1.SuspendLayout();
             base.SuspendLayout();
             manager.ApplyResources(this.lblPleaseLogin, "lblPleaseLogin");
@@ -269,7 +269,7 @@ namespace ZalreTec
             this.gbFreeTrial.PerformLayout();
             this.flowLayoutPanel1.ResumeLayout(false);
             this.flowLayoutPanel1.PerformLayout();
-            this.errorProvider1.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider1).EndInit();
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             base.ResumeLayout(false);

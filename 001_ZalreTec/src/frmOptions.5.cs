@@ -508,15 +508,15 @@ namespace ZalreTec
                     Logger.LogError(MethodBase.GetCurrentMethod(), ex, "Setting Up Date time formats");
                 }
                 //Log Levels
-                if ((Settings.Default.LogFilter & (uint)LogCategory.No) != 0)
+                if ((Settings.Default.LogFilter & (uint)LogFilter.None) != 0)
                 {
                     NoLogging.Checked = true;
                 }
-                else if ((Settings.Default.LogFilter & (uint)LogCategory.Max) != 0)
+                else if ((Settings.Default.LogFilter & (uint)LogFilter.Maximum) != 0)
                 {
                     MaxLogging.Checked = true;
                 }
-                else if ((Settings.Default.LogFilter & (uint)LogCategory.Debug) != 0)
+                else if ((Settings.Default.LogFilter & (uint)LogFilter.Debug) != 0)
                 {
                     DebugLogging.Checked = true;
                 }

@@ -11,7 +11,6 @@ namespace ZalreTec
 	using System.Windows.Forms;
 	using Properties;
 	using ScrapeEngine;
-	using Protocol = ScrapeEngine.Protocol;
 
 	public partial class frmOptions : Form
 	{
