@@ -287,4 +287,50 @@ namespace ZalreTec
 	}
     #endregion
 
+    #region Time Synchronization Related
+
+    /// <summary>
+    /// Month numbers, 1-based like DateTime.Month.
+    /// </summary>
+    public enum Months
+    {
+        JAN = 1,
+        FEB = 2,
+        MAR = 3,
+        APR = 4,
+        MAY = 5,
+        JUN = 6,
+        JUL = 7,
+        AUG = 8,
+        SEP = 9,
+        OCT = 10,
+        NOV = 11,
+        DEC = 12
+    }
+
+    /// <summary>
+    /// 0-based indexes into DateTimeFormatInfo.AbbreviatedMonthNames.
+    /// </summary>
+    public enum MonthsAbbrVers
+    {
+        JAN_INDEX = 0,
+        FEB_INDEX = 1,
+        MAR_INDEX = 2,
+        APR_INDEX = 3,
+        MAY_INDEX = 4,
+        JUN_INDEX = 5,
+        JUL_INDEX = 6,
+        AUG_INDEX = 7,
+        SEP_INDEX = 8,
+        OCT_INDEX = 9,
+        NOV_INDEX = 10,
+        DEC_INDEX = 11
+    }
+
+    public enum SpecialDaysForCalculatingDayLightSavings
+    {
+        LAST_INSTANCE_OF_DAY = -1
+    }
+    #endregion
+
 }

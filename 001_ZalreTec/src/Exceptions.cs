@@ -43,4 +43,18 @@ namespace ZalreTec {
         protected ItemNotAccessibleForSiteException(SerializationInfo info, StreamingContext context) : base(info, context) {
         }
     }
+
+    /// <summary>
+    /// Raised when a request fails because of the proxy settings rather than the site.
+    /// </summary>
+    public class InvalidProxyException : Exception {
+        public InvalidProxyException() {
+        }
+
+        public InvalidProxyException(string message) : base(message) {
+        }
+
+        protected InvalidProxyException(SerializationInfo info, StreamingContext context) : base(info, context) {
+        }
+    }
 }

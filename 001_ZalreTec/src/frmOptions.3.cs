@@ -195,6 +195,7 @@ namespace ZalreTec
                 {
                     Logger.LogInformation(MethodBase.GetCurrentMethod(), "Changing Data directory from '" + Properties.Settings.Default.SentryDataDirectory.LocalPath + "' to '" + NewDataDirectory.LocalPath + "'", LogCategory.ApplyingOptions);
                     Properties.Settings.Default.SentryDataDirectory = NewDataDirectory;
+                    FileSystemAccessLayer.MoveDataFiles(PreviousDataDirectory.LocalPath, NewDataDirectory.LocalPath, out _);
                 }
             }
             catch (Exception ex)
