@@ -646,9 +646,8 @@ namespace ZalreTec
         {
             get
             {
-                string assemblyFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-                Uri uri = new Uri(assemblyFile);
-                return uri.LocalPath;
+                Uri uri = new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+                return Path.GetDirectoryName(uri.LocalPath);
             }
         }
 

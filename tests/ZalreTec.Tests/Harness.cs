@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ZalreTec.Properties;
+
+namespace ZalreTec.Tests
+{
+    /// <summary>
+    /// Starts the stand-in servers once per test run on a free local port, points the program's
+    /// settings at it (proxy, data folder) the way the README's start command does, and loads the
+    /// options, the vendor's settings and eBay's time as SentryApplicationContext does at start-up.
+    /// </summary>
+    static class Harness
+    {
+        public static readonly int Port;
+        public static readonly string DataDirectory;
+
+        static Harness()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Port = port;
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            new Thread(() => StandIn.Program.Main(new[] { port.ToString(), Path.Combine(bin, "store.xml"), Path.Combine(bin, "ZalreTec.exe") })) { IsBackground = true }.Start();
+            for (int i = 0; i < 50 && !Listening(port); i++) Thread.Sleep(100);
+
+            DataDirectory = Path.Combine(Path.GetTempPath(), "zalretec-tests-" + Port) + "/";
+            Directory.CreateDirectory(DataDirectory);
+            var settings = Settings.Default;
+            settings.SentryDataDirectory = new Uri(DataDirectory);
+            settings.UseSystemProxy = false;
+            settings.UseCustomProxy = true;
+            settings.ProxyAddress = new Uri("http://127.0.0.1:" + Port + "/");
+            ModMain.Instance.WebClient.UpdateProxy();
+            // The licence calls go over plain http, as the SentrySiteRoot setting makes them (without its message box).
+            SettingsManager.SentrySecureSiteRoot = SettingsManager.SentrySiteRoot;
+            SettingsManager.LoadAppOptions();
+            SettingsManager.DownloadAppSettings();
+            TimeSynchronizer.SynchronizeTimeToEbay();
+        }
+
+        static bool Listening(int port)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
+        }
+
+        /// <summary>Sends a control request (/set, /bid, /store) to the stand-in and returns its answer.</summary>
+        public static string Control(string pathAndQuery)
+        {
+            using (var client = new WebClient())
+                return client.DownloadString("http://127.0.0.1:" + Port + pathAndQuery);
+        }
+
+        /// <summary>
+        /// Stands where a successful login leaves the program: the licence service of the stand-in
+        /// refuses every login, so the tests of the jobs behind it start from ApplyLoginAttempt,
+        /// with a stored eBay ID of the stand-in's store.
+        /// </summary>
+        public static AccountController LoggedIn()
+        {
+            var accounts = AccountController.Instance;
+            if (accounts.CurrentUser == null)
+            {
+                accounts.ReadFromDb();
+                var login = new LoginAttempt
+                {
+                    LoginType = LoginType.LtAccountLogin,
+                    Username = "tester",
+                    Password = "pass",
+                    LoginSuccessCode = eLoginSuccessCode.lscLoginOk,
+                    RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent,
+                    ResponseCode = eRegistrationResponseCode.rrcPaidRegistration,
+                    DurationRemaining = TimeSpan.FromDays(30).TotalSeconds,
+                    SubscriptionType = "Annual"
+                };
+                accounts.ApplyLoginAttempt(login);
+                accounts.AddEbayAccount("bobbuyer", "secret");
+            }
+            return accounts;
+        }
+    }
+}
