@@ -23,7 +23,8 @@ namespace ZalreTec.Properties {
 
         /// <summary>
         /// Every user setting is marked as set before saving, so one still at its default
-        /// is written with its value rather than empty.
+        /// is written with its value rather than empty. The values are set through PropertyValues,
+        /// so no PropertyChanged is raised for them.
         /// </summary>
         public override void Save() {
             foreach (SettingsProperty property in this.Properties) {
