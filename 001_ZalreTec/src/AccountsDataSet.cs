@@ -110,11 +110,11 @@ namespace ZalreTec
             }
 
             /// <summary>
-            /// Seconds of licence left now: the duration stored at the last login, less the time since.
+            /// Milliseconds of licence left now: the duration stored at the last login, less the time since.
             /// </summary>
             public double DurationRemaining
             {
-                get { return Math.Max(0, TimeRemaining.TotalSeconds); }
+                get { return Math.Max(0, TimeRemaining.TotalMilliseconds); }
             }
 
             public DateTime Expiration
@@ -123,7 +123,7 @@ namespace ZalreTec
                 {
                     double stored = IsEncDurationRemainingNull() ? 0 : ModMain.DecryptDouble(EncDurationRemaining);
                     DateTime from = IsLastLoginDateTimeNull() ? TimeSynchronizer.EbayTime : LastLoginDateTime;
-                    return from.AddSeconds(stored);
+                    return from.AddMilliseconds(stored);
                 }
             }
 

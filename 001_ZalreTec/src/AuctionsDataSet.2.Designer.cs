@@ -40,7 +40,7 @@ namespace ZalreTec
                     if (this.BidStatus == "PLACED" && (!this.IsWinning() && this.ReserveStatus != "RESERVE NOT MET" || (this.HighBidder.ToUpper() == "PRIVATE AUCTION" || this.PrivateAuction) && this.ReserveStatus != "RESERVE NOT MET" && this.MyBidAmount < this.CurrentPrice))
                     {
                         this.BidStatus = "OUTBID";
-                        this.RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, this.ToString() + " has been outbid", BidChangeType.Outbid | BidChangeType.UserIsParticipant));
+                        this.RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, this.ToString() + " has been outbid", BidChangeType.Outbid | BidChangeType.UserIsParticipant | BidChangeType.HighBidderLost));
 
                         // Warn group that this item has been outbid
                         if (this.InBidGroup)
@@ -53,7 +53,7 @@ namespace ZalreTec
                     if (this.HasWon())
                     {
                         // notify the user that the auction has been won
-                        RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, "Congratulations you have won auction #" + this.Number + ": " + this.Description, BidChangeType.UserIsParticipant | BidChangeType.Ended | BidChangeType.HighBidder));
+                        RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, "Congratulations you have won auction #" + this.Number + ": " + this.Description, BidChangeType.UserIsParticipant | BidChangeType.Ended | BidChangeType.HighBidder | BidChangeType.MyBidStatus | BidChangeType.Won));
 
                         this.BidStatus = "WON";
                     }
@@ -86,6 +86,7 @@ namespace ZalreTec
                             if (this.ReserveStatus != "RESERVE NOT MET")
                             {
                                 this.BidStatus = "PLACED";
+                                this.RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, "You are the high bidder on " + this, BidChangeType.UserIsParticipant | BidChangeType.HighBidder | BidChangeType.HighBidderWon | BidChangeType.MyBidStatus));
                             }
                         }
                     }

@@ -63,6 +63,7 @@ namespace ZalreTec
                 {
                     case bidresult.BID_PLACED_AS_HIGH_BID:
                         BidStatus = "PLACED";
+                        HighBidder = MyBidUserID;
                         change |= BidChangeType.UserBidPlaced | BidChangeType.HighBidder | BidChangeType.HighBidderWon;
                         message = "Your bid on " + this + " was placed and you are the high bidder";
                         break;
@@ -119,6 +120,7 @@ namespace ZalreTec
                         message = "Your bid on " + this + " is stalled because bid group '" + MyBidGroup + "' is winning";
                         break;
                     case bidresult.USER_CANCELLED:
+                        BidStatus = "";
                         change |= BidChangeType.Cancelled;
                         message = "Your bid on " + this + " was cancelled";
                         break;

@@ -51,8 +51,8 @@ namespace ZalreTec
 						attempt.LoginSuccessCode = eLoginSuccessCode.lscLoginOk;
 						attempt.Renewing = renewing;
 						attempt.SubscriptionType = type;
-						var secondsLeft = expires.Subtract(TimeSynchronizer.EbayTime).TotalSeconds;
-						attempt.DurationRemaining = (secondsLeft < 0) ? 0 : secondsLeft;
+						var msLeft = expires.Subtract(TimeSynchronizer.EbayTime).TotalMilliseconds;
+						attempt.DurationRemaining = (msLeft < 0) ? 0 : msLeft;
 						attempt.RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent;
 						attempt.ResponseCode = eRegistrationResponseCode.rrcPaidRegistration;
 

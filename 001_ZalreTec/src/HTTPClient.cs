@@ -81,7 +81,7 @@ namespace ZalreTec
         public NetworkCredential GetCredential(Uri uriObj, string strAuthType)
         {
             if (Properties.Settings.Default.UseCustomProxy && Properties.Settings.Default.ProxyRequiresAuth)
-                return new NetworkCredential(Properties.Settings.Default.ProxyUsername, Properties.Settings.Default.ProxyPassword);
+                return new NetworkCredential(Properties.Settings.Default.ProxyUsername, ModMain.UnScramble(Properties.Settings.Default.ProxyPassword));
             else
             {
                 Logger.LogError(MethodBase.GetCurrentMethod(), "Should not be in this function");
@@ -94,7 +94,7 @@ namespace ZalreTec
             if (Properties.Settings.Default.UseSystemProxy)
                 return CredentialCache.DefaultCredentials;
             else if (Properties.Settings.Default.UseCustomProxy && Properties.Settings.Default.ProxyRequiresAuth)
-                return new NetworkCredential(Properties.Settings.Default.ProxyUsername, Properties.Settings.Default.ProxyPassword);
+                return new NetworkCredential(Properties.Settings.Default.ProxyUsername, ModMain.UnScramble(Properties.Settings.Default.ProxyPassword));
             else
             {
                 Logger.LogError(MethodBase.GetCurrentMethod(), "Should not be in this function");

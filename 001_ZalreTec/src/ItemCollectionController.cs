@@ -504,13 +504,13 @@ namespace ZalreTec
                 {
                     Save();
                 }
-                RaiseFileLoadedEvent(new FileLoadedEventArgs(auctionsFilePath));
                 _filePath = auctionsFilePath;
                 CurrentItems = tempAuctionContainer;
                 foreach (var tempAuction in tempAuctions)
                 {
                     CurrentItems.Add(tempAuction, (EBaySite)tempAuction.AuctionSite);
                 }
+                RaiseFileLoadedEvent(new FileLoadedEventArgs(auctionsFilePath));
                 return tempAuctionContainer;
             }
             catch (Exception exc)
@@ -581,6 +581,7 @@ namespace ZalreTec
             string newRecords = "";
             string newRecord = "";
             StringCollection sc = new StringCollection();
+            var heldBack = new List<AuctionsDataSet.AuctionRow>();
 
             try
             {
@@ -665,7 +666,10 @@ namespace ZalreTec
                         }
                     }
                     else
+                    {
+                        heldBack.Add(item);
                         continue;
+                    }
                     if (string.IsNullOrEmpty(newRecords))
                     {
                         newRecords = newRecord;
@@ -675,11 +679,12 @@ namespace ZalreTec
                         newRecords = newRecords + Environment.NewLine + newRecord;
                     }
                 }
-                ModMain.WriteFile(FileName, newRecords, System.IO.FileMode.Append, true);
+                if (!string.IsNullOrEmpty(newRecords))
+                    ModMain.WriteFile(FileName, newRecords, System.IO.FileMode.Append, true);
                 if (DeleteFromCurrentFile)
                 {
                     StringBuilder sb = new StringBuilder();
-                    foreach (AuctionsDataSet.AuctionRow item in items)
+                    foreach (AuctionsDataSet.AuctionRow item in items.Except(heldBack))
                     {
                         sb.Append(item.Number + ", ");
                     }
@@ -693,7 +698,7 @@ namespace ZalreTec
                         Logger.LogInformation(MethodInfo.GetCurrentMethod(), "Deleting item number " + sb.ToString() + " from current auctions file", LogCategory.ItemsToDriveDal);
                     }
                     int count = 0;
-                    foreach (AuctionsDataSet.AuctionRow item in items)
+                    foreach (AuctionsDataSet.AuctionRow item in items.Except(heldBack))
                     {
                         if (count == 0)
                         {
@@ -847,7 +852,7 @@ namespace ZalreTec
             //auction.MyBidUserID			=> 	c995,    length:  64
             //auction.BuyItNowPrice			=> 	c1059,   length:  10
             //auction.MyBidUIID				=> 	c1069,   length:  25
-            //auction.ShippingCurrency & auction.Shipping => 	c1094,length:  15
+            //auction.ShippingCurrency & auction.Shipping (auction.OverrideShipping if ShippingOverriden) => 	c1094,length:  15
             //auction.Location				=> 	c1109,   length:  50
             //auction.PrimaryCategoryNum	=> 	c1159,   length:   7
             //N/A							=> 	c1166 ,  length:   0
@@ -926,7 +931,7 @@ namespace ZalreTec
             line.Insert(995, pAuc.MyBidUserID);
             line.Insert(1059, pAuc.BuyItNowPrice.ToString("N2", CultureInfo.InvariantCulture));
             line.Insert(1069, pAuc.MyBidUIID);
-            line.Insert(1094, (pAuc.ShippingCurrency + pAuc.Shipping.ToString("N2", CultureInfo.InvariantCulture)));
+            line.Insert(1094, (pAuc.ShippingOverriden ? pAuc.OverrideShipping : pAuc.ShippingCurrency + pAuc.Shipping.ToString("N2", CultureInfo.InvariantCulture)));
             line.Insert(1109, pAuc.Location);
             var tempChars = new char[7];
             if (pAuc.PrimaryCategoryNum.Length > 0 && pAuc.PrimaryCategoryNum.Length <= 7)
@@ -1127,7 +1132,9 @@ namespace ZalreTec
             try
             {
                 string x = line.Substring2(1094, 15).Trim();
-                if (x == "Free")
+                if (tempAuction.ShippingOverriden)
+                    tempAuction.OverrideShipping = x;
+                else if (x == "Free")
                 {
                     tempAuction.Shipping = 0;
                 }

@@ -48,9 +48,6 @@ namespace ZalreTec
             // 
             FoundItems.CheckOnClick = true;
             FoundItems.FormattingEnabled = true;
-            FoundItems.Items.AddRange(new object[] {
-                "Item #343542525525 - How to Play Ice Hock",
-                "Item #342423423423 - A beautiful wok"});
             FoundItems.Location = new System.Drawing.Point(16, 30);
             FoundItems.Name = "FoundItems";
             FoundItems.Size = new System.Drawing.Size(349, 364);
@@ -127,6 +124,7 @@ namespace ZalreTec
                 // none of them are checked, which seems pointless and confusing.
                 FoundItems.Items.Add(s, true);
             }
+            AddCount.Text = list.Count + " eBay items found for adding";
             // Sets the buttons for the starting state, where every added item is checked.
             EnableDisableButtons();
         }

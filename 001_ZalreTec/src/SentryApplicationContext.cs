@@ -146,7 +146,7 @@ namespace ZalreTec
         private void _splash_FormClosing(object sender, FormClosingEventArgs e)
         {
             //fire event
-            if (_splash.ValidLogin) _validLogin = true;
+            _validLogin = ((frmSplash)sender).ValidLogin;
         }
 
         private void BeginWatchList()
@@ -310,6 +310,7 @@ namespace ZalreTec
             {
                 //display splash screen
                 frmSplash frmSplashInstance = new frmSplash(false);
+                frmSplashInstance.FormClosing += new FormClosingEventHandler(_splash_FormClosing);
                 frmSplashInstance.FormClosed += new FormClosedEventHandler(frmSplashInstance_FormClosed);
                 frmSplashInstance.Show();
             }

@@ -129,10 +129,10 @@ namespace ZalreTec
 						strNice = strNice + Convert.ToString(elapse.Minutes) + " minutes";
 					}
 
-					// Every unit text that ends in "s" (days, hours, minutes) gets " and " before
-					// the seconds. "1 Day, " and "1 hour, " end in a space, so with no minutes the
-					// seconds follow straight on, as in "1 hour, 30 seconds".
-					if (strNice.EndsWith("s"))
+					// A minutes text ("1 minute" or "N minutes") gets " and " before the seconds.
+					// "1 Day, " and "1 hour, " end in a space, so with no minutes the seconds
+					// follow straight on, as in "1 hour, 30 seconds".
+					if (elapse.Minutes > 0)
 					{
 						strNice = strNice + " and " + Convert.ToString(elapse.Seconds) + " seconds before the Auction ends";
 					}

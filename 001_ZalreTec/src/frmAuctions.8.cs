@@ -370,9 +370,8 @@ namespace ZalreTec
 					NotifyUser(NotifyMethod.MessageBox, "The file " + path + " could not be opened");
 					return false;
 				}
-				// Load raises FileLoaded before it takes the new path, so caption and menu are redone here.
+				// The grid is bound to the new list; FileLoaded has redone caption and recent files.
 				UpdateBinding();
-				PopulateRecentlyUsedFiles();
 				EnableDisableRowOptions();
 				return true;
 			}
@@ -455,9 +454,13 @@ namespace ZalreTec
 
 		private static SoundPlayer CreateSoundPlayer(Uri soundFile)
 		{
-			if (soundFile == null || !soundFile.IsAbsoluteUri || string.IsNullOrEmpty(soundFile.LocalPath))
+			if (soundFile == null || !soundFile.IsAbsoluteUri || !System.IO.File.Exists(soundFile.LocalPath))
 				return null;
-			return new SoundPlayer(soundFile.LocalPath);
+			// Loaded here once: otherwise Play() loads it on a pool thread, where under Mono two
+			// alerts in a row race over the half-loaded sound and the error ends the program.
+			SoundPlayer player = new SoundPlayer(soundFile.LocalPath);
+			player.Load();
+			return player;
 		}
 
 		/// <summary>

@@ -1601,6 +1601,7 @@ namespace ZalreTec
                     tempAuction.UnitsSold = ModMain.Instance.gProfitTrackingInfo.UnitsSold;
                     tempAuction.EBayAuctionCategory = ModMain.Instance.gProfitTrackingInfo.EBayAuctionCategory;
                     tempAuction.EbayVehicleAuction = ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction;
+                    tempAuction.EbayMotorcycleAuction = ModMain.Instance.gProfitTrackingInfo.EbayMotorcycleAuction;
                     tempAuction.EbayBuyItNow = ModMain.Instance.gProfitTrackingInfo.EbayBuyItNow;
                     tempAuction.EbayFeaturedOnHome = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedOnHome;
                     tempAuction.EbayFeaturedPlus = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedPlus;

@@ -1909,6 +1909,7 @@ namespace ZalreTec
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "eBay Sale Options";
 			this.Closed += new System.EventHandler(this.Form_Unload);
+			this.Load += new System.EventHandler(this.Form_Load);
 			((System.ComponentModel.ISupportInitialize)(this.Picture2)).EndInit();
 			this.Picture2.ResumeLayout(false);
 			this.Frame2.ResumeLayout(false);

@@ -547,7 +547,7 @@ namespace ZalreTec
                     if (Settings.Default.ProxyAddress != null)
                         ProxyConfiguration.Address = Settings.Default.ProxyAddress;
                     ProxyConfiguration.Username = Settings.Default.ProxyUsername;
-                    ProxyConfiguration.Password = Settings.Default.ProxyPassword;
+                    ProxyConfiguration.Password = ModMain.UnScramble(Settings.Default.ProxyPassword);
                     ProxyConfiguration.RequiresCredentials = Settings.Default.ProxyRequiresAuth;
                     // Runs after every proxy field is loaded, because the OK button state depends
                     // on all of them together.

@@ -84,6 +84,8 @@ namespace ZalreTec
             // txtShipping
             //
             txtShipping.Location = new Point(69, 39);
+            // The list file keeps 15 characters of shipping.
+            txtShipping.MaxLength = 15;
             txtShipping.Name = "txtShipping";
             txtShipping.Size = new Size(181, 20);
             txtShipping.TabIndex = 2;

@@ -64,12 +64,9 @@ namespace ZalreTec
                     ShowStatus("Logging in...");
                     LoginAttempt lastAttempt;
                     if (AccountController.Instance.LoginMostRecent(out lastAttempt))
-                    {
                         _validLogin = true;
-                        Close();
-                        return;
-                    }
-                    Logger.LogInformation(MethodBase.GetCurrentMethod(), "Automatic login failed", LogCategory.SentryLogin);
+                    else
+                        Logger.LogInformation(MethodBase.GetCurrentMethod(), "Automatic login failed", LogCategory.SentryLogin);
                 }
 
                 string failMessage = "";
@@ -89,6 +86,13 @@ namespace ZalreTec
                     failMessage = RunLogin(ref attempt);
                     if (failMessage == null)
                         _validLogin = true;
+                }
+
+                // The watch list opens on the list used last.
+                if (_validLogin)
+                {
+                    ShowStatus("Loading items...");
+                    ModMain.Instance.ItemCollectionController.LoadDefaultAuctionFile();
                 }
             }
             catch (Exception ex)

@@ -84,6 +84,10 @@ namespace StandIn
                     response.Append("\r\n");
                     Write(stream, Encoding.ASCII.GetBytes(response.ToString()));
                     Write(stream, content);
+                    // Close only once the client has read the answer, so no reset cuts it short.
+                    client.Client.Shutdown(SocketShutdown.Send);
+                    stream.ReadTimeout = 2000;
+                    try { while (stream.Read(new byte[512], 0, 512) > 0) { } } catch (IOException) { }
                     Console.WriteLine(requestLine[0] + " " + url + " -> " + answer.Status);
                 }
                 catch (Exception ex)

@@ -5,6 +5,9 @@ using System.Net.Sockets;
 using System.Threading;
 using ZalreTec.Properties;
 
+// The forms, the program's controller and its settings are shared: the test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZalreTec.Tests
 {
     /// <summary>
@@ -75,7 +78,7 @@ namespace ZalreTec.Tests
                     LoginSuccessCode = eLoginSuccessCode.lscLoginOk,
                     RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent,
                     ResponseCode = eRegistrationResponseCode.rrcPaidRegistration,
-                    DurationRemaining = TimeSpan.FromDays(30).TotalSeconds,
+                    DurationRemaining = TimeSpan.FromDays(30).TotalMilliseconds,
                     SubscriptionType = "Annual"
                 };
                 accounts.ApplyLoginAttempt(login);

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZalreTec.Properties;
+
+namespace ZalreTec.Tests
+{
+    public class AccountTests
+    {
+        [Fact]
+        public void AccountIsStoredAndReadBackThroughAccountDal()
+        {
+            var accounts = Harness.LoggedIn();
+            var tester = accounts.CurrentUser.LoginInformation;
+            try
+            {
+                var login = new LoginAttempt { LoginType = LoginType.LtAccountLogin, Username = "dal-user", Password = "first",
+                    RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent, DurationRemaining = TimeSpan.FromDays(5).TotalMilliseconds };
+                Assert.True(accounts.ApplyLoginAttempt(login));
+                var first = accounts.CurrentUser;
+                accounts.AddEbayAccount("dalbuyer", "dalsecret");
+                login.Password = "second";
+                Assert.True(accounts.ApplyLoginAttempt(login));
+                Assert.Same(first, accounts.CurrentUser);
+
+                var fresh = new AccountsDataSet();
+                Assert.True(new AccountDal().ConnectToLocalDatabase(fresh));
+                var stored = fresh.GetStoredAccount(login);
+                Assert.Equal(first.ID, stored.ID);
+                Assert.Equal("second", stored.LoginInformation.Password);
+                Assert.Equal("dalbuyer", stored.DefaultEBayIdUsername);
+                Assert.Equal("dalsecret", stored.GetEbayRow("DALBUYER").Password);
+                Assert.InRange(stored.TimeRemaining.TotalDays, 4.99, 5.0);
+            }
+            finally { accounts.ApplyLoginAttempt(tester); }
+        }
+
+        [Fact]
+        public void RefusedAutomaticLoginFallsBackToTheLoginWindow()
+        {
+            var accounts = Harness.LoggedIn();
+            var tester = accounts.CurrentUser.LoginInformation;
+            accounts.ApplyLoginAttempt(tester); // the most recent account, read again by the splash
+            var results = new List<SubscriptionLoginResult>();
+            AccountController.LoginEventHandler ended = (s, e) => results.Add(e.Result);
+            accounts.LoginEnded += ended;
+            Settings.Default.AutomaticLogin = true;
+            var splash = new frmSplash(true);
+            bool closed = false;
+            splash.FormClosed += (s, e) => closed = true;
+            var seen = new List<Form>();
+            try
+            {
+                Pump(splash.Show, () => closed, f => { seen.Add(f); Escape(f); });
+                Assert.Equal(SubscriptionLoginResult.NoMatch, Assert.Single(results));
+                Assert.IsType<frmLoginOld>(Assert.Single(seen));
+                Assert.False(splash.ValidLogin);
+            }
+            finally
+            {
+                Settings.Default.AutomaticLogin = false;
+                accounts.LoginEnded -= ended;
+                splash.Dispose();
+                accounts.ApplyLoginAttempt(tester);
+            }
+        }
+
+        [Fact]
+        public void ExpiredPaidAccountGetsTheRenewDialogThenTheLoginScreen()
+        {
+            var accounts = Harness.LoggedIn();
+            var tester = accounts.CurrentUser.LoginInformation;
+            frmAuctions form = null;
+            try
+            {
+                // Five days left: the renew dialog counts them and lets the user continue.
+                accounts.ApplyLoginAttempt(new LoginAttempt { LoginType = LoginType.LtAccountLogin, Username = "lapsing", Password = "pw",
+                    RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent, DurationRemaining = TimeSpan.FromDays(5).TotalMilliseconds });
+                var renew = new frmRenewRegistration(accounts.CurrentUser);
+                renew.Show();
+                Assert.Equal("Your license expires in 5 Days.", Field<Label>(renew, "lblTrialPeriod").Text);
+                Assert.True(Field<Button>(renew, "btnContinue").Enabled);
+                renew.Dispose();
+
+                // Run out: the clock tick opens the renew dialog, which cannot be continued.
+                accounts.ApplyLoginAttempt(new LoginAttempt { LoginType = LoginType.LtAccountLogin, Username = "lapsed", Password = "pw",
+                    RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent, SubscriptionType = "Annual" });
+                Thread.Sleep(20);
+                Assert.True(accounts.CurrentAccountExpired);
+                form = new frmAuctions(ModMain.Instance.ItemCollectionController, accounts);
+                string caption = null;
+                bool? canContinue = null;
+                Pump(() => { form.Show(); form.tmrClock.Enabled = true; }, () => !form.Visible, f =>
+                {
+                    caption = Field<Label>(f, "lblTrialPeriod").Text;
+                    canContinue = Field<Button>(f, "btnContinue").Enabled;
+                    f.Close();
+                });
+                Assert.Equal("Your license has expired.", caption);
+                Assert.False(canContinue);
+                Assert.True(form.UserWantsLoginScreen);
+            }
+            finally
+            {
+                form?.Dispose();
+                accounts.ApplyLoginAttempt(tester);
+            }
+        }
+
+        [Fact]
+        public void BackingOutOfLoginAsADifferentUserDoesNotReopenTheWatchList()
+        {
+            var accounts = Harness.LoggedIn();
+            var tester = accounts.CurrentUser.LoginInformation;
+            var previous = ModMain.Instance.frmAuctionsInstance;
+            SentryApplicationContext context = null;
+            int exits = 0;
+            frmAuctions main = null;
+            try
+            {
+                // Start-up: the first splash shows the login window (Mono raises Shown inside Show) and the user backs out.
+                Pump(() => context = (SentryApplicationContext)Activator.CreateInstance(typeof(SentryApplicationContext), true), () => true, Escape);
+                context.ThreadExit += (s, e) => exits++;
+                // The licence service refuses every login here, so an accepted first login is stood in for.
+                accounts.ApplyLoginAttempt(tester);
+                typeof(SentryApplicationContext).GetField("_validLogin", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(context, true);
+                Call(context, "BeginWatchList");
+                main = ModMain.Instance.frmAuctionsInstance;
+                Assert.True(main.Visible);
+
+                // Help > Register > Login With Different Account, then back out of the login window.
+                Pump(() => Call(main, "mnuHelpRegister_Click", main, EventArgs.Empty),
+                     () => exits == 1 || ModMain.Instance.frmAuctionsInstance != main,
+                     f => { if (f is frmRenewRegistration) Call(f, "btnLogin_Click", f, EventArgs.Empty); else Escape(f); });
+                Assert.True(main.UserWantsLoginScreen);
+                Assert.Same(main, ModMain.Instance.frmAuctionsInstance);
+                Assert.Equal(1, exits);
+            }
+            finally
+            {
+                if (ModMain.Instance.frmAuctionsInstance != main) ModMain.Instance.frmAuctionsInstance?.Dispose();
+                main?.Dispose();
+                ModMain.Instance.frmAuctionsInstance = previous;
+                context?.Dispose();
+                accounts.ApplyLoginAttempt(tester);
+            }
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheSubscriptionAndItsEnd()
+        {
+            var accounts = Harness.LoggedIn();
+            var tester = accounts.CurrentUser.LoginInformation;
+            try
+            {
+                var about = new frmAbout(accounts);
+                about.Show();
+                Assert.EndsWith("tester", Field<Label>(about, "AccountName").Text);
+                Assert.EndsWith("Annual", Field<Label>(about, "SubscriptionType").Text);
+                Assert.True(Field<Label>(about, "EndDate").Visible);
+                Assert.EndsWith(accounts.CurrentUser.Expiration.ToString("d"), Field<Label>(about, "EndDate").Text);
+                Assert.False(Field<Label>(about, "RenewalDate").Visible);
+                about.Dispose();
+
+                accounts.ApplyLoginAttempt(new LoginAttempt { LoginType = LoginType.LtAccountLogin, Username = "lifer", Password = "pw",
+                    RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent, SubscriptionType = "Life",
+                    DurationRemaining = TimeSpan.FromDays(3650).TotalMilliseconds });
+                about = new frmAbout(accounts);
+                about.Show();
+                Assert.False(Field<Label>(about, "EndDate").Visible);
+                Assert.False(Field<Label>(about, "RenewalDate").Visible);
+                about.Dispose();
+            }
+            finally { accounts.ApplyLoginAttempt(tester); }
+        }
+
+        /// <summary>
+        /// Runs start, then pumps messages until done (at most 20 s). The dialogs of the login chain
+        /// (login window, renew dialog) are handed to act once each, after they have faded in.
+        /// </summary>
+        static void Pump(Action start, Func<bool> done, Action<Form> act)
+        {
+            var seen = new Dictionary<Form, int>();
+            var watch = Stopwatch.StartNew();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!(f is frmLoginOld || f is frmRenewRegistration) || !f.Visible || f.Opacity < 0.99) continue;
+                    seen.TryGetValue(f, out int n);
+                    seen[f] = ++n;
+                    if (n == 2) act(f);
+                }
+                if (watch.Elapsed.TotalSeconds > 20)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        Console.WriteLine("AccountTests: closing left-over dialog " + f.GetType().Name + " '" + f.Text + "'");
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try
+            {
+                start();
+                while (!done() && watch.Elapsed.TotalSeconds < 20)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            finally { timer.Dispose(); }
+        }
+
+        static void Escape(Form login) => Call(login, "frmLoginOld_KeyDown", login, new KeyEventArgs(Keys.Escape));
+
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+    }
+}
