@@ -120,7 +120,9 @@ namespace ZalreTec
             row.Number = item.Number;
             row.EndTime = DateTime.MaxValue;
             row.MyBidWhenToPlace = DateTime.MaxValue;
+            ItemCollectionController.ApplyProfitTrackingInfo(row);
             row.UpdateAuctionData(item);
+            ModMain.InitializeProfitInfo();
             Add(row, site);
             return row;
         }

@@ -63,7 +63,7 @@ namespace ZalreTec
                         }
                         // Add throws on a duplicate key, so two inputs sharing a name, such as
                         // radio buttons, make the whole parse fail.
-                        formObj.Add(HTTPClient.UrlDataEncode(key), HTTPClient.UrlDataEncode(val));
+                        formObj.Add(key, val);
 
                     }
                 }
@@ -180,7 +180,7 @@ namespace ZalreTec
 
 
     /// <summary>
-    /// Holds one form's target, method and encoded field names and values, keyed uniquely by name.
+    /// Holds one form's target, method and field names and values (PostRequest encodes them), keyed uniquely by name.
     /// </summary>
     public class ParsedForm
     {

@@ -172,6 +172,45 @@ namespace ZalreTec
             _bidder.StartBid(item.Bid);
         }
 
+        /// <summary>
+        /// Copies the profit-tracking choices of the ask-profit dialog into a newly added item.
+        /// </summary>
+        internal static void ApplyProfitTrackingInfo(AuctionsDataSet.AuctionRow newAuction)
+        {
+            if (ModMain.Instance.gProfitTrackingInfo.TrackingProfit)
+            {
+                newAuction.TrackingProfit = ModMain.Instance.gProfitTrackingInfo.TrackingProfit;
+                newAuction.EBayAuctionCategory = ModMain.Instance.gProfitTrackingInfo.EBayAuctionCategory;
+                newAuction.EbayVehicleAuction = ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction;
+                newAuction.EbayMotorcycleAuction = ModMain.Instance.gProfitTrackingInfo.EbayMotorcycleAuction;
+                newAuction.InitialQuantity = ModMain.Instance.gProfitTrackingInfo.InitialQuantity;
+                newAuction.UnitsSold = ModMain.Instance.gProfitTrackingInfo.UnitsSold;
+                newAuction.EbayGalleryPicturePreview = ModMain.Instance.gProfitTrackingInfo.EbayGalleryPicturePreview;
+                newAuction.EbayGalleryFeatured = ModMain.Instance.gProfitTrackingInfo.EbayGalleryFeatured;
+                newAuction.EbayBorderOptionSelected = ModMain.Instance.gProfitTrackingInfo.EbayBorderOptionSelected;
+                newAuction.EbayPicsInsertCount = ModMain.Instance.gProfitTrackingInfo.EbayPicsInsertCount;
+                newAuction.EbayPicLayoutStandard = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard;
+                newAuction.EbayPicLayoutSlideShow = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSlideShow;
+                newAuction.EbayPicLayoutSupersize = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSupersize;
+                newAuction.EbayPicLayoutPicturePack = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutPicturePack;
+                newAuction.EbayBuyItNow = ModMain.Instance.gProfitTrackingInfo.EbayBuyItNow;
+                newAuction.EbayMultipleListings = ModMain.Instance.gProfitTrackingInfo.EbayMultipleListings;
+                newAuction.EbayFeaturedOnHome = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedOnHome;
+                newAuction.EbayFeaturedPlus = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedPlus;
+                newAuction.EbayItemHighlighted = ModMain.Instance.gProfitTrackingInfo.EbayItemHighlighted;
+                newAuction.EbayItemBoldFace = ModMain.Instance.gProfitTrackingInfo.EbayItemBoldFace;
+                newAuction.ReservePrice = ModMain.Instance.gProfitTrackingInfo.ReservePrice;
+                newAuction.MinimumOpeningBid = ModMain.Instance.gProfitTrackingInfo.MinimumOpeningBid;
+                newAuction.Duration = ModMain.Instance.gProfitTrackingInfo.Duration;
+                newAuction.SellerCost = ModMain.Instance.gProfitTrackingInfo.SellerCost;
+                newAuction.ScheduledListing = ModMain.Instance.gProfitTrackingInfo.ScheduledListing;
+                newAuction.GiftIcon = ModMain.Instance.gProfitTrackingInfo.GiftIcon;
+                newAuction.ListingDesigner = ModMain.Instance.gProfitTrackingInfo.ListingDesigner;
+                newAuction.SubTitle = ModMain.Instance.gProfitTrackingInfo.SubTitle;
+                newAuction.ApplyVAT = ModMain.Instance.gProfitTrackingInfo.ApplyVAT;
+            }
+        }
+
         public AuctionsDataSet.AuctionRow CreateItem(string itemNumber, EBaySite site, out bool itemUpdated)
         {
             itemUpdated = false;
@@ -186,38 +225,7 @@ namespace ZalreTec
                     newAuction.AuctionSite = (ushort)site;
                     newAuction.EndTime = DateTime.MaxValue;
                     newAuction.MyBidWhenToPlace = DateTime.MaxValue;
-                    if (ModMain.Instance.gProfitTrackingInfo.TrackingProfit)
-                    {
-                        newAuction.TrackingProfit = ModMain.Instance.gProfitTrackingInfo.TrackingProfit;
-                        newAuction.EBayAuctionCategory = ModMain.Instance.gProfitTrackingInfo.EBayAuctionCategory;
-                        if (newAuction.EBayAuctionCategory.Trim().Equals(""))
-                        {
-                            newAuction.EbayGalleryPicturePreview =
-                                ModMain.Instance.gProfitTrackingInfo.EbayGalleryPicturePreview;
-                        }
-                        newAuction.EbayGalleryFeatured = ModMain.Instance.gProfitTrackingInfo.EbayGalleryFeatured;
-                        newAuction.EbayBorderOptionSelected = ModMain.Instance.gProfitTrackingInfo.EbayBorderOptionSelected;
-                        newAuction.EbayPicsInsertCount = ModMain.Instance.gProfitTrackingInfo.EbayPicsInsertCount;
-                        newAuction.EbayPicLayoutStandard = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard;
-                        newAuction.EbayPicLayoutSlideShow = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSlideShow;
-                        newAuction.EbayPicLayoutSupersize = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSupersize;
-                        newAuction.EbayPicLayoutPicturePack = ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutPicturePack;
-                        newAuction.EbayBuyItNow = ModMain.Instance.gProfitTrackingInfo.EbayBuyItNow;
-                        newAuction.EbayMultipleListings = ModMain.Instance.gProfitTrackingInfo.EbayMultipleListings;
-                        newAuction.EbayFeaturedOnHome = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedOnHome;
-                        newAuction.EbayFeaturedPlus = ModMain.Instance.gProfitTrackingInfo.EbayFeaturedPlus;
-                        newAuction.EbayItemHighlighted = ModMain.Instance.gProfitTrackingInfo.EbayItemHighlighted;
-                        newAuction.EbayItemBoldFace = ModMain.Instance.gProfitTrackingInfo.EbayItemBoldFace;
-                        newAuction.ReservePrice = ModMain.Instance.gProfitTrackingInfo.ReservePrice;
-                        newAuction.MinimumOpeningBid = ModMain.Instance.gProfitTrackingInfo.MinimumOpeningBid;
-                        newAuction.Duration = ModMain.Instance.gProfitTrackingInfo.Duration;
-                        newAuction.SellerCost = ModMain.Instance.gProfitTrackingInfo.SellerCost;
-                        newAuction.ScheduledListing = ModMain.Instance.gProfitTrackingInfo.ScheduledListing;
-                        newAuction.GiftIcon = ModMain.Instance.gProfitTrackingInfo.GiftIcon;
-                        newAuction.ListingDesigner = ModMain.Instance.gProfitTrackingInfo.ListingDesigner;
-                        newAuction.SubTitle = ModMain.Instance.gProfitTrackingInfo.SubTitle;
-                        newAuction.ApplyVAT = ModMain.Instance.gProfitTrackingInfo.ApplyVAT;
-                    }
+                    ApplyProfitTrackingInfo(newAuction);
                     if (deletedItemCache.ContainsKey(itemNumber))
                     {
                         try

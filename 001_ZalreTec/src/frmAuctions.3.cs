@@ -997,9 +997,9 @@ namespace ZalreTec
             {
                 foreach (var auctionItem in deleteList)
                 {
-                    // Each removal is made with false, and the changes are saved once after the
-                    // loop rather than once per item.
-                    _itemController.Remove(auctionItem, false);
+                    // The list file is backed up once, with the first removal, and the changes are
+                    // saved once after the loop rather than once per item.
+                    _itemController.Remove(auctionItem, auctionItem == deleteList[0]);
                 }
                 _itemController.Save();
             }

@@ -675,6 +675,11 @@ namespace ZalreTec
                 }
                 else
                 {
+                    // Unticking puts back the saved colours, so the swatches now shown are saved first.
+                    mHighBidderColor = lblHighBidderColor.BackColor;
+                    mBelowReserveColor = lblBelowReserveColor.BackColor;
+                    mOutBidColor = lblOutBidColor.BackColor;
+                    mPendingColor = lblPendingColor.BackColor;
                     chkDefaultColors.Checked = false;
                 }
             }

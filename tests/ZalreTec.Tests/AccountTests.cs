@@ -92,17 +92,43 @@ namespace ZalreTec.Tests
                     RegistrationStatus = RegistrationStatusCode.RscRegisteredCurrent, SubscriptionType = "Annual" });
                 Thread.Sleep(20);
                 Assert.True(accounts.CurrentAccountExpired);
+                // Its Refresh asks the licence service, which refuses: the message, then the dialog closes.
                 form = new frmAuctions(ModMain.Instance.ItemCollectionController, accounts);
                 string caption = null;
-                bool? canContinue = null;
-                Pump(() => { form.Show(); form.tmrClock.Enabled = true; }, () => !form.Visible, f =>
+                bool? canContinue = null, closedByRefresh = null;
+                var boxes = Harness.AnswerDialogs(() => Pump(() => { form.Show(); form.tmrClock.Enabled = true; }, () => !form.Visible, f =>
                 {
                     caption = Field<Label>(f, "lblTrialPeriod").Text;
                     canContinue = Field<Button>(f, "btnContinue").Enabled;
-                    f.Close();
-                });
+                    bool closed = false;
+                    f.FormClosed += (s, e) => closed = true;
+                    Call(f, "btnRefreshRegistration_Click", f, EventArgs.Empty);
+                    closedByRefresh = closed;
+                }), MessageBoxes);
                 Assert.Equal("Your license has expired.", caption);
                 Assert.False(canContinue);
+                Assert.Equal("Error: An unexpected response was returned by the server", Assert.Single(boxes));
+                Assert.True(closedByRefresh);
+                Assert.True(form.UserWantsLoginScreen);
+                form.Dispose();
+
+                // An expired trial: Refresh is refused too and leaves the dialog open; while running,
+                // the clock tick shows the trial's message and goes back to the login screen.
+                accounts.ApplyLoginAttempt(new LoginAttempt { LoginType = LoginType.LtTrialEmail, Email = "lapsed-trial@example.com",
+                    RegistrationStatus = RegistrationStatusCode.RscTrialCurrent });
+                Thread.Sleep(20);
+                Assert.True(accounts.CurrentAccountExpired);
+                renew = new frmRenewRegistration(accounts.CurrentUser);
+                renew.Show();
+                boxes = Harness.AnswerDialogs(() => Call(renew, "btnRefreshRegistration_Click", renew, EventArgs.Empty));
+                Assert.Equal("Expired License: Your trial license has expired.", Assert.Single(boxes));
+                Assert.True(renew.Visible);
+                renew.Dispose();
+                form = new frmAuctions(ModMain.Instance.ItemCollectionController, accounts);
+                var dialogs = new List<Form>();
+                boxes = Harness.AnswerDialogs(() => Pump(() => { form.Show(); form.tmrClock.Enabled = true; }, () => !form.Visible, dialogs.Add), MessageBoxes);
+                Assert.StartsWith("Your Trial Has Expired: Your ZalreTec trial has expired.", Assert.Single(boxes));
+                Assert.Empty(dialogs);
                 Assert.True(form.UserWantsLoginScreen);
             }
             finally
@@ -215,6 +241,14 @@ namespace ZalreTec.Tests
                 }
             }
             finally { timer.Dispose(); }
+        }
+
+        /// <summary>For Harness.AnswerDialogs: closes the message boxes only (the login chain's dialogs are Pump's).</summary>
+        static bool MessageBoxes(Form f)
+        {
+            if (f.GetType().Name != "MessageBoxForm") return false;
+            f.Close();
+            return true;
         }
 
         static void Escape(Form login) => Call(login, "frmLoginOld_KeyDown", login, new KeyEventArgs(Keys.Escape));

@@ -125,13 +125,6 @@ namespace ZalreTec.Tests
             return true;
         };
 
-        static void Select(frmAuctions form, AuctionsDataSet.AuctionRow row)
-        {
-            form.AuctionGrid.ClearSelection();
-            form.AuctionGrid.Rows.Cast<DataGridViewRow>()
-                .First(r => ((System.Data.DataRowView)r.DataBoundItem).Row == row).Selected = true;
-        }
-
         static void PendingSnipe(AuctionsDataSet.AuctionRow row, decimal amount, DateTime when)
         {
             row.MyBidAmount = amount;
@@ -171,7 +164,7 @@ namespace ZalreTec.Tests
                     // Another bidder bids; the row refresh (Action > Update) finds it.
                     Harness.Control("/bid?item=660000000001&user=alicebid&max=20.00");
                     Harness.Control("/bid?item=660000000001&user=carolbid&max=12.00");
-                    Select(form, row);
+                    Harness.Select(form, row);
                     Click(form, "mnuActionRowUpdate_Click");
                     Pump(() => Get<frmAlerts>(form, "alert") != null && Get<frmAlerts>(form, "alert").Visible);
 
@@ -339,7 +332,7 @@ namespace ZalreTec.Tests
             var form = OpenWatchList();
             try
             {
-                Select(form, first);
+                Harness.Select(form, first);
                 string text = Assert.Single(Dialogs(() => Click(form, "mnuActionViewBid_Click")));
                 DateTime when = first.MyBidWhenToPlace;
                 Assert.Equal("A maximum bid of $13.50 will be placed on this Auction on " + when.ToString("dddd, MMMM d") + " at " + when.ToString("h:mm:ss tt") +
@@ -348,7 +341,7 @@ namespace ZalreTec.Tests
                     "This Auction is part of conditional bid group \"" + group + "\" which is comprised of this Auction and Auction number 660000000004.  " +
                     "If auction number 660000000004 is won then the snipe on this auction will not be placed.", text);
 
-                Select(form, second);
+                Harness.Select(form, second);
                 text = Assert.Single(Dialogs(() => Click(form, "mnuActionViewBid_Click")));
                 Assert.StartsWith("This bid is currently stalled since it is part of a bid group with a winning item.", text);
                 Assert.Contains(" If this bid is ever set to pending a maximum bid of $1,234.00 will be placed on this Auction as soon as possible using eBay user ID bobbuyer.", text);

@@ -155,15 +155,25 @@ namespace ZalreTec.Tests
         {
             var controller = OpenNewList("setup");
             var row = NewItem(controller, "770000000003");
-            var form = OpenBidEntry(controller, row, false, "bobbuyer", "secret", "13.50");
-            ((TextBox)Field(form, "txtHours")).Text = "0";
-            ((TextBox)Field(form, "txtMinutes")).Text = "0";
-            ((TextBox)Field(form, "txtSeconds")).Text = "8";
-            Call(form, "cmdOK_Click");
-            Application.DoEvents();
+            // Opened with ShowDialog as SetUpSnipe does (Mono's Close of a modeless form validates
+            // every control, and the "(none)" bid group refuses itself); OK ends the dialog.
+            var form = new BidEntry(row, controller, true);
+            form.Shown += (s, e) =>
+            {
+                ((RadioButton)Field(form, "optBidLater")).Checked = true;
+                ((ComboBox)Field(form, "cboUserID")).Text = "bobbuyer";
+                ((TextBox)Field(form, "txtPassword1")).Text = "secret";
+                ((TextBox)Field(form, "txtPassword2")).Text = "secret";
+                ((TextBox)Field(form, "txtAmount")).Text = "13.50";
+                ((TextBox)Field(form, "txtHours")).Text = "0";
+                ((TextBox)Field(form, "txtMinutes")).Text = "0";
+                ((TextBox)Field(form, "txtSeconds")).Text = "8";
+                Call(form, "cmdOK_Click");
+                if (form.Visible) form.DialogResult = DialogResult.Abort; // never left open
+            };
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
 
             Assert.False(form.SnipePlaced);
-            form.Close();
             form.Dispose();
             Assert.Equal("PENDING", row.MyBidStatus);
             Assert.Equal(13.50m, row.MyBidAmount);

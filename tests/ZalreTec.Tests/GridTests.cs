@@ -75,31 +75,6 @@ namespace ZalreTec.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
-        /// <summary>Closes each dialog shown modally while it runs, recording its caption (its text for a message box).</summary>
-        internal static List<string> AnswerDialogs(Action run, Func<Form, bool> answer = null)
-        {
-            var shown = new List<string>();
-            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (!known.Contains(f) && f.Visible && f.Modal)
-                    {
-                        string text = f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
-                        if (answer != null && !answer(f))
-                            continue;
-                        known.Add(f);
-                        shown.Add(text);
-                        if (answer == null) f.Close();
-                    }
-            };
-            timer.Start();
-            try { run(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return shown;
-        }
-
         /// <summary>Settings a test changes, put back afterwards (they are shared by the whole run).</summary>
         static IDisposable Keep(params string[] names)
         {
@@ -183,7 +158,7 @@ namespace ZalreTec.Tests
                 string copy = Harness.DataDirectory + "gridui-files-copy.dat";
                 File.Delete(copy);
                 Get<SaveFileDialog>(w.Form, "saveAuctionsFileDialog").FileName = copy;
-                AnswerDialogs(() => Call(w.Form, "mnuFileSaveAs_Click", w.Form, EventArgs.Empty));
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileSaveAs_Click", w.Form, EventArgs.Empty));
                 Assert.Equal(copy, w.Controller.FilePath);
                 Assert.StartsWith("ZalreTec - ", w.Form.Text);
                 Assert.EndsWith("gridui-files-copy.dat - tester", w.Form.Text);
@@ -191,10 +166,57 @@ namespace ZalreTec.Tests
 
                 // Open the new (empty) list through the open dialog.
                 Get<OpenFileDialog>(w.Form, "openAuctionsFileDialog").FileName = newFile;
-                AnswerDialogs(() => Call(w.Form, "mnuFileOpen_Click", w.Form, EventArgs.Empty));
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileOpen_Click", w.Form, EventArgs.Empty));
                 Assert.Equal(newFile, w.Controller.FilePath);
                 Assert.Equal(0, w.Form.AuctionGrid.Rows.Count);
                 File.Delete(newFile);
+            }
+        }
+
+        /// <summary>Job 15: Copy and Move to another list file, a duplicate refused, the bid group warning's Abort and Continue.</summary>
+        [Fact]
+        public void CopiesAndMovesRowsToAnotherListFile()
+        {
+            using (var w = OpenWatchList("move", "230500000701", "230500000702"))
+            {
+                string target = Harness.DataDirectory + "gridui-move-target.dat";
+                File.Delete(target);
+                Get<SaveFileDialog>(w.Form, "saveAuctionsFileDialog").FileName = target;
+                Func<string, AuctionsDataSet.AuctionRow, Func<Form, bool>, List<string>> menu = (handler, row, answer) =>
+                {
+                    Harness.Select(w.Form, row);
+                    return Harness.AnswerDialogs(() => Call(w.Form, handler, w.Form, EventArgs.Empty), answer);
+                };
+                Func<string[]> targetItems = () => File.ReadAllLines(target).Select(l => l.Substring(2, 20).Trim()).ToArray();
+
+                // Copy: the file dialog answered with the target, the row stays in this list.
+                Assert.Single(menu("mnuActionCopy_Click", w.Rows[0], null));
+                Assert.Equal(new[] { "230500000701" }, targetItems());
+                Assert.Equal(2, w.Form.AuctionGrid.Rows.Count);
+
+                // Again: refused, the item is already there.
+                var shown = menu("mnuActionCopy_Click", w.Rows[0], null);
+                Assert.Contains(shown, d => d.Contains("item 230500000701 \"Gridui item 230500000701\" is already in destination file"));
+                Assert.Equal(new[] { "230500000701" }, targetItems());
+
+                // Move a row winning its bid group: the warning's Abort keeps it, Continue moves it.
+                w.Rows[1].MyBidGroup = "gridmove";
+                w.Rows[1].HighBidder = "bobbuyer";
+                foreach (bool proceed in new[] { false, true })
+                {
+                    int warned = 0;
+                    menu("mnuActionMove_Click", w.Rows[1], f =>
+                    {
+                        if (f is frmMoveWarning) { warned++; Get<Button>(f, proceed ? "cmdContinue" : "cmdAbort").PerformClick(); }
+                        else f.Close();
+                        return true;
+                    });
+                    Assert.Equal(1, warned);
+                    Assert.Equal(proceed ? new[] { "230500000701", "230500000702" } : new[] { "230500000701" }, targetItems());
+                    Assert.Equal(!proceed, w.Controller.ItemExists("230500000702"));
+                    Assert.Equal(proceed ? 1 : 2, w.Form.AuctionGrid.Rows.Count);
+                }
+                File.Delete(target);
             }
         }
 
@@ -208,14 +230,14 @@ namespace ZalreTec.Tests
                 File.Delete(tab);
                 File.Delete(xls);
                 Get<SaveFileDialog>(w.Form, "sfdTabDelimited").FileName = tab;
-                var shown = AnswerDialogs(() => Call(w.Form, "mnuFileExportTabDelimited_Click", w.Form, EventArgs.Empty));
+                var shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportTabDelimited_Click", w.Form, EventArgs.Empty));
                 Assert.Contains(shown, d => d.StartsWith("File Exported"));
                 string[] lines = File.ReadAllLines(tab);
                 Assert.Contains("\t", lines[0]);
                 Assert.Contains(lines, l => l.Contains("230500000401") && l.Contains("Gridui item 230500000401"));
 
                 Get<SaveFileDialog>(w.Form, "saveExcelFileDialog").FileName = xls;
-                shown = AnswerDialogs(() => Call(w.Form, "mnuFileExportExcel_Click", w.Form, EventArgs.Empty));
+                shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportExcel_Click", w.Form, EventArgs.Empty));
                 Assert.True(File.Exists(xls), string.Join("\n", shown));
                 string excel = File.ReadAllText(xls);
                 Assert.Contains("urn:schemas-microsoft-com:office:excel", excel);
@@ -262,7 +284,7 @@ namespace ZalreTec.Tests
 
                 // Tools > Item Report on the selected row reads the stand-in's pages.
                 string report = null;
-                AnswerDialogs(() => Call(w.Form, "mnuToolsItemReport_Click", w.Form, EventArgs.Empty), f =>
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuToolsItemReport_Click", w.Form, EventArgs.Empty), f =>
                 {
                     var text = Get<TextBox>(f, "txtReport").Text;
                     if (!text.StartsWith("Item Report")) return false;
@@ -307,7 +329,7 @@ namespace ZalreTec.Tests
                 {
                     options.Show();
                     Application.DoEvents();
-                    AnswerDialogs(() => Call(options, "cmdAdd_Click", options, EventArgs.Empty), f =>
+                    Harness.AnswerDialogs(() => Call(options, "cmdAdd_Click", options, EventArgs.Empty), f =>
                     {
                         if (!(f is frmAddURL)) return false;
                         Get<TextBox>(f, "txtName").Text = "Gridui link";
@@ -315,7 +337,7 @@ namespace ZalreTec.Tests
                         Get<Button>(f, "cmdOK").PerformClick();
                         return true;
                     });
-                    AnswerDialogs(() => Call(options, "cmdOk_Click", options, EventArgs.Empty));
+                    Harness.AnswerDialogs(() => Call(options, "cmdOk_Click", options, EventArgs.Empty));
                 }
                 var urls = w.Form.mnuToolsURLs;
                 // The links are kept in a StringDictionary, which lower-cases their names.

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using ZalreTec.Properties;
 
 // The forms, the program's controller and its settings are shared: the test classes run one at a time.
@@ -57,6 +60,43 @@ namespace ZalreTec.Tests
         {
             using (var client = new WebClient())
                 return client.DownloadString("http://127.0.0.1:" + Port + pathAndQuery);
+        }
+
+        /// <summary>
+        /// Closes each dialog shown modally while run runs (or hands it to answer, which returns false
+        /// to pass it over), recording its caption and its text: a message box's message, else its controls' texts.
+        /// </summary>
+        public static List<string> AnswerDialogs(Action run, Func<Form, bool> answer = null)
+        {
+            var shown = new List<string>();
+            var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (!known.Contains(f) && f.Visible && f.Modal)
+                    {
+                        var message = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        string text = f.Text + ": " + (message != null ? (string)message.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        if (answer != null && !answer(f))
+                            continue;
+                        known.Add(f);
+                        shown.Add(text);
+                        if (answer == null) f.Close();
+                    }
+            };
+            timer.Start();
+            try { run(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        /// <summary>Selects the grid row of row alone, as a click on it does.</summary>
+        public static void Select(frmAuctions form, AuctionsDataSet.AuctionRow row)
+        {
+            form.AuctionGrid.ClearSelection();
+            form.AuctionGrid.Rows.Cast<DataGridViewRow>()
+                .First(r => ((System.Data.DataRowView)r.DataBoundItem).Row == row).Selected = true;
         }
 
         /// <summary>

@@ -175,6 +175,9 @@ namespace ZalreTec.Tests
                     Get<TextBox>(options, "txtSeconds").Text = "20";
                     Assert.False(Get<CheckBox>(options, "chkDefaultColors").Checked);
                     Get<CheckBox>(options, "chkDefaultColors").Checked = true;
+                    // A colour picked then keeps (the box unticks), the others stay the defaults.
+                    WhenShown<Form>(dialog => { Get<ColorDialog>(options, "colorDialog").Color = Color.FromArgb(1, 2, 3); dialog.Close(); }, f => f.Modal);
+                    Click(options, "tpGeneral", "cmdOutBidColor");
                     // Time synchronisation, alerts, browser.
                     Get<TextBox>(options, "txtReSynch").Text = "2.5";
                     Get<RadioButton>(options, "optAlertOutbid").Checked = true;
@@ -204,6 +207,7 @@ namespace ZalreTec.Tests
                     Assert.Equal(new TimeSpan(0, 3, 20), Settings.Default.RefreshWaitTime);
                     Assert.Equal(Color.FromArgb(128, 255, 128).ToArgb(), Settings.Default.HighBidderColor.ToArgb());
                     Assert.Equal(Color.FromArgb(128, 255, 128).ToArgb(), watch.HighBidderColor.ToArgb());
+                    Assert.Equal(Color.FromArgb(1, 2, 3).ToArgb(), Settings.Default.OutBidColor.ToArgb());
                     Assert.Equal(new TimeSpan(2, 30, 0), Settings.Default.SynchTimeInterval);
                     Assert.Equal((int)SettingsManager.AlertModes.OutBid, (int)Settings.Default.AlertMode);
                     Assert.Equal(!playSound, Settings.Default.PlaySound);

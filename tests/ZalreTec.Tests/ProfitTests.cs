@@ -80,6 +80,22 @@ namespace ZalreTec.Tests
                         Assert.Equal(c.Profit, Convert.ToDecimal(gridRow.Cells["ProfitColumn"].Value));
                         Assert.False(ModMain.Instance.gProfitTrackingInfo.TrackingProfit);
                     }
+
+                    // An item added (CreateItem) takes the choices the dialog left in gProfitTrackingInfo.
+                    Harness.Control("/set?item=440000000004&title=Profit+add&seller=sellerbob&start=20.00&endsIn=1.00:00:00&location=Reno&shipping=5.00&quantity=1&description=x");
+                    ModMain.Instance.gProfitTrackingInfo.TrackingProfit = true;
+                    ModMain.Instance.gProfitTrackingInfo.EBayAuctionCategory = "M";
+                    ModMain.Instance.gProfitTrackingInfo.EbayMotorcycleAuction = true;
+                    Assert.True(controller.CreateItem("440000000004", EBaySite.US, out bool updated).EbayMotorcycleAuction);
+
+                    // So does an item added by number (AddAuction: ItemCollectionController.Add), which resets them after.
+                    Harness.Control("/set?item=440000000005&title=Profit+number&seller=sellerbob&start=20.00&endsIn=1.00:00:00&location=Reno&shipping=5.00&quantity=1&description=x");
+                    ModMain.Instance.gProfitTrackingInfo.TrackingProfit = true;
+                    ModMain.Instance.gProfitTrackingInfo.SellerCost = 5m;
+                    var added = controller.Add(controller.ItemUpdater.LoadItem("440000000005", out ItemLoadFailureReason loaded), EBaySite.US);
+                    Assert.True(added.TrackingProfit);
+                    Assert.Equal(5m, added.SellerCost);
+                    Assert.False(ModMain.Instance.gProfitTrackingInfo.TrackingProfit);
                 }
                 finally
                 {

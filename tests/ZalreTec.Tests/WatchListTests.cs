@@ -191,6 +191,7 @@ namespace ZalreTec.Tests
             finally { Settings.Default.ConfirmDelete = confirm; }
             Assert.False(controller.ItemExists("330000000031"));
             Assert.Single(File.ReadAllLines(path), l => l.Contains("330000000032"));
+            Assert.Equal(2, File.ReadAllLines(path + ".bak").Length);
 
             // Added again, it comes from the deleted-item cache, not from the (now renamed) page.
             Harness.Control("/set?item=330000000031&title=Renamed%20Vase");
