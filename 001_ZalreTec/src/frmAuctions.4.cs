@@ -292,8 +292,7 @@ namespace ZalreTec
 			{
 				this.tmrRefresh.Enabled = false;
 				this.saveExcelFileDialog.InitialDirectory = Properties.Settings.Default.SentryDataDirectory.LocalPath;
-				this.saveExcelFileDialog.ShowDialog(this);
-				if (! String.IsNullOrEmpty(this.saveExcelFileDialog.FileName))
+				if (this.saveExcelFileDialog.ShowDialog(this) == DialogResult.OK && ! String.IsNullOrEmpty(this.saveExcelFileDialog.FileName))
 				{
 					fileName = this.saveExcelFileDialog.FileName.Trim();
 					// Saving over the open auctions file would replace the data with an export, so
@@ -353,8 +352,7 @@ namespace ZalreTec
 			try
 			{
 				this.tmrRefresh.Enabled = false;
-				this.sfdTabDelimited.ShowDialog(this);
-				if (! string.IsNullOrEmpty(this.sfdTabDelimited.FileName))
+				if (this.sfdTabDelimited.ShowDialog(this) == DialogResult.OK && ! string.IsNullOrEmpty(this.sfdTabDelimited.FileName))
 				{
 					fileName = this.sfdTabDelimited.FileName.Trim();
 					if (fileName == _itemController.FilePath)

@@ -28,8 +28,7 @@ namespace ZalreTec
 			try {
 				tmrRefresh.Enabled = false;
 				openAuctionsFileDialog.InitialDirectory = Properties.Settings.Default.SentryDataDirectory.LocalPath;
-				openAuctionsFileDialog.ShowDialog( this );
-				if ( !string.IsNullOrEmpty( openAuctionsFileDialog.FileName ) ) {
+				if ( openAuctionsFileDialog.ShowDialog( this ) == DialogResult.OK && !string.IsNullOrEmpty( openAuctionsFileDialog.FileName ) ) {
 					LoadFile( new Uri( openAuctionsFileDialog.FileName ).LocalPath );
 				}
 				tmrRefresh.Enabled = true;
@@ -64,8 +63,7 @@ namespace ZalreTec
 				saveAuctionsFileDialog.InitialDirectory	= Properties.Settings.Default.SentryDataDirectory.LocalPath;
 				saveAuctionsFileDialog.OverwritePrompt	= true;
 				saveAuctionsFileDialog.Title			= "Save File As";
-				saveAuctionsFileDialog.ShowDialog(this);
-				if (!String.IsNullOrEmpty(saveAuctionsFileDialog.FileName)) {
+				if (saveAuctionsFileDialog.ShowDialog(this) == DialogResult.OK && !String.IsNullOrEmpty(saveAuctionsFileDialog.FileName)) {
 					strFull		= saveAuctionsFileDialog.FileName.Trim();
 					Logger.LogInformation( MethodInfo.GetCurrentMethod(), "Saving auctions file as " + strFull, LogCategory.ItemsToDriveDal );
 					

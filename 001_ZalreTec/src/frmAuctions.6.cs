@@ -319,10 +319,9 @@ namespace ZalreTec
 				saveAuctionsFileDialog.OverwritePrompt = false;
 				saveAuctionsFileDialog.InitialDirectory = Settings.Default.SentryDataDirectory.LocalPath;
 				saveAuctionsFileDialog.Title = "Select Destination File";
-				saveAuctionsFileDialog.ShowDialog(this);
-				saveFilePath = saveAuctionsFileDialog.FileName;
+				saveFilePath = saveAuctionsFileDialog.ShowDialog(this) == DialogResult.OK ? saveAuctionsFileDialog.FileName : "";
 
-				// An empty file name means the dialog was cancelled, so nothing is copied.
+				// Cancel leaves no file name, so nothing is copied.
 				if (string.IsNullOrEmpty(saveFilePath.Trim()))
 				{
 					return;

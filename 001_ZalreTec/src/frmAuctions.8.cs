@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Media;
 using System.Reflection;
 using System.Threading;
@@ -182,7 +183,8 @@ namespace ZalreTec
 
 		private DataGridViewColumn LastVisibleColumn
 		{
-			get { return dgvAuctions.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None); }
+			// Mono's Columns.GetLastColumn finds none, so the last in display order is looked up here.
+			get { return dgvAuctions.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault(); }
 		}
 
 		private frmMassAddEbay MassAdd
@@ -224,6 +226,10 @@ namespace ZalreTec
 					Font boldFont = new Font(Settings.Default.GridFont, FontStyle.Bold);
 					mStyleDefaultProminent.Font = mStylePendingProminent.Font = mStyleOutbidProminent.Font = mStyleReserveProminent.Font
 						= mStyleHighBidderProminent.Font = mStyleErrorProminent.Font = mStyleAlertProminent.Font = boldFont;
+					// Mono draws no text in a row lower than the font's height and 5 px.
+					dgvAuctions.RowTemplate.Height = boldFont.Height + 5;
+					foreach (DataGridViewRow row in dgvAuctions.Rows)
+						row.Height = dgvAuctions.RowTemplate.Height;
 				}
 
 				HighBidderColor = Settings.Default.HighBidderColor;
@@ -394,6 +400,7 @@ namespace ZalreTec
 			if (columns == null)
 				return;
 
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmAuctions));
 			string[] sortedColumns = new string[columns.Count];
 			columns.CopyTo(sortedColumns, 0);
 			Array.Sort(sortedColumns);
@@ -404,13 +411,20 @@ namespace ZalreTec
 				if (colIndex < 0 || colIndex >= dgvAuctions.Columns.Count)
 					continue;
 				DataGridViewColumn col = dgvAuctions.Columns[colIndex];
+				// A column that filled the grid goes back to its designed width.
+				if (col.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill)
+					col.Width = (int)resources.GetObject(col.Name + ".Width");
 				col.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 				col.DisplayIndex = Math.Min(int.Parse(fields[0]), dgvAuctions.Columns.Count - 1);
 				col.Visible = bool.Parse(fields[2]);
 			}
 			DataGridViewColumn lastColumn = LastVisibleColumn;
 			if (lastColumn != null)
+			{
+				// Filling, it keeps its width where the columns overflow the grid.
+				lastColumn.MinimumWidth = lastColumn.Width;
 				lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			}
 
 			// View > Displayed Columns and the grid's own menu: one check item a column
 			DisplayedColumnsDropDown.Items.Clear();
@@ -434,7 +448,11 @@ namespace ZalreTec
 			col.Visible = columnItem.Checked;
 			DataGridViewColumn lastColumn = LastVisibleColumn;
 			if (lastColumn != null)
+			{
+				// Filling, it keeps its width where the columns overflow the grid.
+				lastColumn.MinimumWidth = lastColumn.Width;
 				lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			}
 			SaveColumnSettings();
 		}
 

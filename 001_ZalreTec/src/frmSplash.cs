@@ -51,7 +51,16 @@ namespace ZalreTec
             lblVersion.Text = "Version " + ModMain.VersionString;
         }
 
+        /// <summary>
+        /// Mono raises Shown inside Show(): the login loop is posted, so it runs once the message
+        /// loop is going and a back-out can end it.
+        /// </summary>
         private void frmSplash_Shown(object sender, EventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(RunStartup));
+        }
+
+        private void RunStartup()
         {
             try
             {
@@ -185,7 +194,7 @@ namespace ZalreTec
             lblStatus.Dock = DockStyle.Fill;
             lblStatus.Location = new Point(0, 0);
             lblStatus.Name = "lblStatus";
-            lblStatus.Size = new Size(400, 100);
+            lblStatus.Size = new Size(400, 150);
             lblStatus.TabIndex = 0;
             lblStatus.TextAlign = ContentAlignment.MiddleCenter;
             //
@@ -196,7 +205,7 @@ namespace ZalreTec
             pnlStatusBar.Dock = DockStyle.Bottom;
             pnlStatusBar.Location = new Point(0, 140);
             pnlStatusBar.Name = "pnlStatusBar";
-            pnlStatusBar.Size = new Size(400, 100);
+            pnlStatusBar.Size = new Size(400, 150);
             pnlStatusBar.TabIndex = 2;
             //
             // frmSplash
@@ -204,7 +213,7 @@ namespace ZalreTec
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             BackColor = Color.Navy;
-            ClientSize = new Size(400, 240);
+            ClientSize = new Size(400, 290);
             Controls.Add(pnlStatusBar);
             Controls.Add(lblVersion);
             Controls.Add(lblTitle);

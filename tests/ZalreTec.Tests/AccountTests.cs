@@ -139,39 +139,67 @@ namespace ZalreTec.Tests
         }
 
         [Fact]
-        public void BackingOutOfLoginAsADifferentUserDoesNotReopenTheWatchList()
+        public void BackingOutOfTheLoginEndsTheRunAndAsADifferentUserDoesNotReopenTheWatchList()
         {
             var accounts = Harness.LoggedIn();
             var tester = accounts.CurrentUser.LoginInformation;
             var previous = ModMain.Instance.frmAuctionsInstance;
-            SentryApplicationContext context = null;
+            SentryApplicationContext first = null, context = null;
             int exits = 0;
             frmAuctions main = null;
+            Func<SentryApplicationContext> start = () =>
+            {
+                var started = (SentryApplicationContext)Activator.CreateInstance(typeof(SentryApplicationContext), true);
+                started.ThreadExit += (s, e) => exits++;
+                return started;
+            };
             try
             {
-                // Start-up: the first splash shows the login window (Mono raises Shown inside Show) and the user backs out.
-                Pump(() => context = (SentryApplicationContext)Activator.CreateInstance(typeof(SentryApplicationContext), true), () => true, Escape);
-                context.ThreadExit += (s, e) => exits++;
-                // The licence service refuses every login here, so an accepted first login is stood in for.
-                accounts.ApplyLoginAttempt(tester);
-                typeof(SentryApplicationContext).GetField("_validLogin", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(context, true);
-                Call(context, "BeginWatchList");
+                // Start-up as Main starts it: the login window opens once the message loop runs. Its trial box lies inside
+                // the panel; a trial is refused by the licence service, and backing out of the next panel ends the run.
+                var logins = new List<frmLoginOld>();
+                bool boxInside = false, badEmailRefused = false;
+                Pump(() => first = start(), () => exits == 1, f =>
+                {
+                    logins.Add((frmLoginOld)f);
+                    if (logins.Count > 1) { Escape(f); return; }
+                    Func<Control, bool> inside = c => f.ClientRectangle.Contains(f.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)));
+                    boxInside = inside(Field<TextBox>(f, "txtEmail")) && inside(Field<Button>(f, "btnFreeTrial"));
+                    Field<TextBox>(f, "txtEmail").Text = "not-an-email";
+                    badEmailRefused = !Field<Button>(f, "btnFreeTrial").Enabled;
+                    Field<TextBox>(f, "txtEmail").Text = "new.user@example.com";
+                    Field<Button>(f, "btnFreeTrial").PerformClick();
+                });
+                Assert.True(boxInside && badEmailRefused);
+                Assert.Equal(2, logins.Count);
+                Assert.Equal("Your free trial has expired.", logins[1].FailMessage);
+                Assert.Equal(1, exits);
+
+                // A new start (Mono's context ends once only): the licence service refuses every login here, so an
+                // accepted one is applied as the splash applies it, and the program opens the watch list.
+                Pump(() => context = start(), () => ModMain.Instance.frmAuctionsInstance != previous, f =>
+                {
+                    accounts.ApplyLoginAttempt(tester);
+                    typeof(frmSplash).GetField("_validLogin", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Field<frmSplash>(f, "_parent"), true);
+                    f.Close();
+                });
                 main = ModMain.Instance.frmAuctionsInstance;
                 Assert.True(main.Visible);
 
                 // Help > Register > Login With Different Account, then back out of the login window.
                 Pump(() => Call(main, "mnuHelpRegister_Click", main, EventArgs.Empty),
-                     () => exits == 1 || ModMain.Instance.frmAuctionsInstance != main,
+                     () => exits == 2 || ModMain.Instance.frmAuctionsInstance != main,
                      f => { if (f is frmRenewRegistration) Call(f, "btnLogin_Click", f, EventArgs.Empty); else Escape(f); });
                 Assert.True(main.UserWantsLoginScreen);
                 Assert.Same(main, ModMain.Instance.frmAuctionsInstance);
-                Assert.Equal(1, exits);
+                Assert.Equal(2, exits);
             }
             finally
             {
                 if (ModMain.Instance.frmAuctionsInstance != main) ModMain.Instance.frmAuctionsInstance?.Dispose();
                 main?.Dispose();
                 ModMain.Instance.frmAuctionsInstance = previous;
+                first?.Dispose();
                 context?.Dispose();
                 accounts.ApplyLoginAttempt(tester);
             }

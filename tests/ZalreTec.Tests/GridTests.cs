@@ -130,6 +130,26 @@ namespace ZalreTec.Tests
             }
         }
 
+        /// <summary>Job 19 under Mono: every row is tall enough for its text, also in a larger font, and Time Remaining can be read.</summary>
+        [Fact]
+        public void RowsFitTheGridFontAndTimeRemainingKeepsItsWidth()
+        {
+            using (Keep("GridFont"))
+            using (var w = OpenWatchList("rows", "230500000801"))
+            {
+                var grid = w.Form.AuctionGrid;
+                var time = grid.Columns["TimeRemainingColumn"];
+                Assert.True(time.Width > TextRenderer.MeasureText(time.HeaderText, grid.ColumnHeadersDefaultCellStyle.Font).Width);
+                Assert.Equal(DataGridViewAutoSizeColumnMode.Fill, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last().AutoSizeMode);
+                // Mono's grid draws no text in a row lower than the font's height and 5 px.
+                Func<int> needed = () => new System.Drawing.Font(Settings.Default.GridFont, System.Drawing.FontStyle.Bold).Height + 5;
+                Assert.True(grid.Rows[0].Height >= needed());
+                Settings.Default.GridFont = new System.Drawing.Font("Microsoft Sans Serif", 14f);
+                w.Form.ApplySettingsToControls();
+                Assert.True(grid.Rows[0].Height >= needed());
+            }
+        }
+
         /// <summary>Job 20: File New, Save As, Open and the recent files menu.</summary>
         [Fact]
         public void FileNewSaveAsOpenAndRecentFiles()
@@ -158,7 +178,7 @@ namespace ZalreTec.Tests
                 string copy = Harness.DataDirectory + "gridui-files-copy.dat";
                 File.Delete(copy);
                 Get<SaveFileDialog>(w.Form, "saveAuctionsFileDialog").FileName = copy;
-                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileSaveAs_Click", w.Form, EventArgs.Empty));
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileSaveAs_Click", w.Form, EventArgs.Empty), Harness.AcceptFile);
                 Assert.Equal(copy, w.Controller.FilePath);
                 Assert.StartsWith("ZalreTec - ", w.Form.Text);
                 Assert.EndsWith("gridui-files-copy.dat - tester", w.Form.Text);
@@ -166,9 +186,19 @@ namespace ZalreTec.Tests
 
                 // Open the new (empty) list through the open dialog.
                 Get<OpenFileDialog>(w.Form, "openAuctionsFileDialog").FileName = newFile;
-                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileOpen_Click", w.Form, EventArgs.Empty));
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileOpen_Click", w.Form, EventArgs.Empty), Harness.AcceptFile);
                 Assert.Equal(newFile, w.Controller.FilePath);
                 Assert.Equal(0, w.Form.AuctionGrid.Rows.Count);
+
+                // Cancelled, Save As writes nothing and Open opens nothing: the dialogs' last names stay unused.
+                string saved = File.ReadAllText(copy);
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileSaveAs_Click", w.Form, EventArgs.Empty));
+                Assert.Equal(saved, File.ReadAllText(copy));
+                Assert.Equal(newFile, w.Controller.FilePath);
+                Call(w.Form, "mnuRecentFiles_Click", Get<ToolStripMenuItem>(w.Form, "_mnuRecentFiles_2"), EventArgs.Empty);
+                Assert.Equal(w.FilePath, w.Controller.FilePath);
+                Harness.AnswerDialogs(() => Call(w.Form, "mnuFileOpen_Click", w.Form, EventArgs.Empty));
+                Assert.Equal(w.FilePath, w.Controller.FilePath);
                 File.Delete(newFile);
             }
         }
@@ -189,13 +219,15 @@ namespace ZalreTec.Tests
                 };
                 Func<string[]> targetItems = () => File.ReadAllLines(target).Select(l => l.Substring(2, 20).Trim()).ToArray();
 
-                // Copy: the file dialog answered with the target, the row stays in this list.
-                Assert.Single(menu("mnuActionCopy_Click", w.Rows[0], null));
+                // Cancelled, nothing is copied; then the file dialog answered with the target, the row stays in this list.
+                menu("mnuActionCopy_Click", w.Rows[0], null);
+                Assert.False(File.Exists(target));
+                Assert.Single(menu("mnuActionCopy_Click", w.Rows[0], Harness.AcceptFile));
                 Assert.Equal(new[] { "230500000701" }, targetItems());
                 Assert.Equal(2, w.Form.AuctionGrid.Rows.Count);
 
                 // Again: refused, the item is already there.
-                var shown = menu("mnuActionCopy_Click", w.Rows[0], null);
+                var shown = menu("mnuActionCopy_Click", w.Rows[0], Harness.AcceptFile);
                 Assert.Contains(shown, d => d.Contains("item 230500000701 \"Gridui item 230500000701\" is already in destination file"));
                 Assert.Equal(new[] { "230500000701" }, targetItems());
 
@@ -208,7 +240,7 @@ namespace ZalreTec.Tests
                     menu("mnuActionMove_Click", w.Rows[1], f =>
                     {
                         if (f is frmMoveWarning) { warned++; Get<Button>(f, proceed ? "cmdContinue" : "cmdAbort").PerformClick(); }
-                        else f.Close();
+                        else Harness.AcceptFile(f);
                         return true;
                     });
                     Assert.Equal(1, warned);
@@ -230,15 +262,17 @@ namespace ZalreTec.Tests
                 File.Delete(tab);
                 File.Delete(xls);
                 Get<SaveFileDialog>(w.Form, "sfdTabDelimited").FileName = tab;
-                var shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportTabDelimited_Click", w.Form, EventArgs.Empty));
+                var shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportTabDelimited_Click", w.Form, EventArgs.Empty), Harness.AcceptFile);
                 Assert.Contains(shown, d => d.StartsWith("File Exported"));
                 string[] lines = File.ReadAllLines(tab);
                 Assert.Contains("\t", lines[0]);
                 Assert.Contains(lines, l => l.Contains("230500000401") && l.Contains("Gridui item 230500000401"));
 
                 Get<SaveFileDialog>(w.Form, "saveExcelFileDialog").FileName = xls;
-                shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportExcel_Click", w.Form, EventArgs.Empty));
+                shown = Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportExcel_Click", w.Form, EventArgs.Empty), Harness.AcceptFile);
                 Assert.True(File.Exists(xls), string.Join("\n", shown));
+                // Cancelled, an export asks nothing more (no "Overwrite File?") and writes nothing.
+                Assert.Single(Harness.AnswerDialogs(() => Call(w.Form, "mnuFileExportTabDelimited_Click", w.Form, EventArgs.Empty)));
                 string excel = File.ReadAllText(xls);
                 Assert.Contains("urn:schemas-microsoft-com:office:excel", excel);
                 Assert.Contains(ModMain.GetPreferredViewItemBaseUrl().Replace("&amp;", "&") + "230500000401", excel.Replace("&amp;", "&"));

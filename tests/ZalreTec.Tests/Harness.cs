@@ -91,6 +91,14 @@ namespace ZalreTec.Tests
             return shown;
         }
 
+        /// <summary>For AnswerDialogs: a file dialog takes the name it holds, as its Save or Open button does; other dialogs close.</summary>
+        public static bool AcceptFile(Form f)
+        {
+            var accept = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+            if (accept != null) accept.PerformClick(); else f.Close();
+            return true;
+        }
+
         /// <summary>Selects the grid row of row alone, as a click on it does.</summary>
         public static void Select(frmAuctions form, AuctionsDataSet.AuctionRow row)
         {
