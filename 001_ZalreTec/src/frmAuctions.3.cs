@@ -1015,10 +1015,10 @@ namespace ZalreTec
             var auctionCode = "";
             try
             {
-                // On the browser tab, the item number is taken from the address box unless one was
-                // already captured. A number that does not parse as a long is discarded.
+                // On the browser tab, the item number is taken from the address box of the page
+                // shown. A number that does not parse as a long is discarded.
+                gstrAuctionNumberFromBrowser = "";
                 if (tcTabControl.SelectedTab == tpBrowser 
-                    && string.IsNullOrEmpty(gstrAuctionNumberFromBrowser)
                 )
                 {
                     gstrAuctionNumberFromBrowser = (

@@ -224,6 +224,7 @@ namespace ZalreTec
 					list = list + ", " + curAuction.Number;
 
 					curAuction.CancelBid();
+					curAuction.AlertRaised = false;
 					
 					// The save runs inside the loop, so auctions cancelled before a failure stay
 					// cancelled and saved even if a later auction throws.

@@ -268,6 +268,11 @@ namespace ZalreTec
 				}
 				mnuToolsURLs.Enabled = mnuToolsURLs.DropDownItems.Count > 0;
 
+				// The address list: "url - title" at the index of the url in BrowserHistory (see webBrowser_Navigated)
+				cboAddress.Items.Clear();
+				foreach (string url in Settings.Default.BrowserHistory)
+					cboAddress.Items.Add(url + " - " + Settings.Default.BrowserHistoryTitles[url]);
+
 				UpdateAllItemRows();
 			}
 			catch (Exception ex)

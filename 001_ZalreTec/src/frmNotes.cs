@@ -36,7 +36,8 @@ namespace ZalreTec
 
         private void cmdOK_Click(object sender, EventArgs e)
         {
-            _row.Notes = txtNotes.Text.Trim();
+            // The list file holds one item a line, so a note keeps no line break.
+            _row.Notes = txtNotes.Text.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' ').Trim();
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -50,7 +51,6 @@ namespace ZalreTec
             //
             // txtNotes
             //
-            txtNotes.AcceptsReturn = true;
             txtNotes.Location = new Point(12, 12);
             // The list file keeps 250 characters of notes.
             txtNotes.MaxLength = 250;

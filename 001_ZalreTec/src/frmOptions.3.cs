@@ -161,20 +161,19 @@ namespace ZalreTec
                     Properties.Settings.Default.PlaySound = !chkDontPlaySounds.Checked;
                 }
 
-                // A new sound file is taken only when a name is given and a file is already saved.
-                // The comparison uses LocalPath, so the same path given as a file URI counts as
-                // unchanged.
-                if (!string.IsNullOrEmpty(mstrBidChangeSoundFileName.Trim()) && Properties.Settings.Default.BidChangeSoundFile != null && Properties.Settings.Default.BidChangeSoundFile.LocalPath != mstrBidChangeSoundFileName)
+                // A new sound file is taken when a name is given that is not the saved file (or none
+                // is saved). The comparison uses LocalPath, so the same path given as a file URI
+                // counts as unchanged.
+                if (!string.IsNullOrEmpty(mstrBidChangeSoundFileName.Trim()) && Properties.Settings.Default.BidChangeSoundFile?.LocalPath != mstrBidChangeSoundFileName)
                 {
-                    Logger.LogInformation(MethodBase.GetCurrentMethod(), "Changing Alert Sound file from '" + Properties.Settings.Default.BidChangeSoundFile.LocalPath + "' to '" + mstrBidChangeSoundFileName + "'", LogCategory.ApplyingOptions);
+                    Logger.LogInformation(MethodBase.GetCurrentMethod(), "Changing Alert Sound file from '" + Properties.Settings.Default.BidChangeSoundFile?.LocalPath + "' to '" + mstrBidChangeSoundFileName + "'", LogCategory.ApplyingOptions);
                     Properties.Settings.Default.BidChangeSoundFile = new Uri(mstrBidChangeSoundFileName);
                 }
 
-                // Same rule as the bid-change sound. A blank name or no saved file leaves the
-                // setting as it is.
-                if (!string.IsNullOrEmpty(mstrAuctionWinnerSoundFileName.Trim()) && Properties.Settings.Default.AuctionWinnerSoundFile != null && Properties.Settings.Default.AuctionWinnerSoundFile.LocalPath != mstrAuctionWinnerSoundFileName)
+                // Same rule as the bid-change sound. A blank name leaves the setting as it is.
+                if (!string.IsNullOrEmpty(mstrAuctionWinnerSoundFileName.Trim()) && Properties.Settings.Default.AuctionWinnerSoundFile?.LocalPath != mstrAuctionWinnerSoundFileName)
                 {
-                    Logger.LogInformation(MethodBase.GetCurrentMethod(), "Changing Won Sound file from '" + Properties.Settings.Default.AuctionWinnerSoundFile.LocalPath + "' to '" + mstrAuctionWinnerSoundFileName + "'", LogCategory.ApplyingOptions);
+                    Logger.LogInformation(MethodBase.GetCurrentMethod(), "Changing Won Sound file from '" + Properties.Settings.Default.AuctionWinnerSoundFile?.LocalPath + "' to '" + mstrAuctionWinnerSoundFileName + "'", LogCategory.ApplyingOptions);
                     Properties.Settings.Default.AuctionWinnerSoundFile = new Uri(mstrAuctionWinnerSoundFileName);
                 }
             }

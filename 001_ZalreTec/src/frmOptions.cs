@@ -401,7 +401,7 @@ namespace ZalreTec
             {
                 // The file dialog opens on the saved sound file, not on the one picked earlier in
                 // this session.
-                openSoundFileDialog.FileName = Settings.Default.AuctionWinnerSoundFile.LocalPath;
+                openSoundFileDialog.FileName = Settings.Default.AuctionWinnerSoundFile?.LocalPath;
                 openSoundFileDialog.ShowDialog(this);
                 // FileName still holds the starting path after a cancelled dialog, so cancel only
                 // takes the new-file branch if the text box differs from the saved file.
@@ -455,7 +455,7 @@ namespace ZalreTec
             {
                 // Like the won-auction button, this opens on the saved path, and a cancel keeps
                 // that path.
-                openSoundFileDialog.FileName = Settings.Default.BidChangeSoundFile.LocalPath;
+                openSoundFileDialog.FileName = Settings.Default.BidChangeSoundFile?.LocalPath;
                 openSoundFileDialog.ShowDialog(this);
                 if (!string.IsNullOrEmpty(openSoundFileDialog.FileName))
                 {

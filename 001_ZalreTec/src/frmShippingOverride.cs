@@ -45,7 +45,8 @@ namespace ZalreTec
 
         private void cmdOK_Click(object sender, EventArgs e)
         {
-            _row.ShippingOverriden = chkOverride.Checked;
+            // Blank text overrides nothing.
+            _row.ShippingOverriden = chkOverride.Checked && txtShipping.Text.Trim() != "";
             _row.OverrideShipping = txtShipping.Text.Trim();
             ModMain.Instance.ItemCollectionController.Save();
             DialogResult = DialogResult.OK;

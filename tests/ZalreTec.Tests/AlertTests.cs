@@ -185,6 +185,12 @@ namespace ZalreTec.Tests
                     Assert.True(alerts.Visible);
                     Assert.True(listed("The bid count has changed to 2 for item #660000000001"));
 
+                    // Action > Clear out-bid color coding (the cancel item) takes the alert colour off the row too.
+                    Assert.Equal(System.Drawing.Color.LightSkyBlue, form.AuctionGrid.SelectedRows[0].DefaultCellStyle.BackColor);
+                    Click(form, "mnuActionBidCancel_Click");
+                    Assert.False(row.AlertRaised);
+                    Assert.NotEqual(System.Drawing.Color.LightSkyBlue, form.AuctionGrid.SelectedRows[0].DefaultCellStyle.BackColor);
+
                     // There is no sound device here: the players are loaded, and alerts in a row play
                     // on pool threads without an error there (which would end the run).
                     Assert.NotNull(Get<System.Media.SoundPlayer>(form, "mSpAlertSoundPlayer"));

@@ -332,6 +332,50 @@ namespace ZalreTec.Tests
             }
         }
 
+        /// <summary>Jobs 27 and 36: the bid dialog is for the page shown, or on the watch list for the selected row; the saved history fills the address list.</summary>
+        [Fact]
+        public void BidIsForTheItemShownAndTheAddressListHoldsTheSavedHistory()
+        {
+            using (Keep("BrowserHistory", "BrowserHistoryTitles"))
+            {
+                Settings.Default.BrowserHistory = new System.Collections.Specialized.StringCollection { "http://www.ebay.com/b", "http://www.ebay.com/a" };
+                Settings.Default.BrowserHistoryTitles = new System.Collections.Specialized.StringDictionary { { "http://www.ebay.com/b", "Page B" }, { "http://www.ebay.com/a", "Page A" } };
+                using (var w = OpenWatchList("bidfrom", "230500000901", "230500000902", "230500000903"))
+                {
+                    var address = Get<ComboBox>(w.Form, "cboAddress");
+                    Assert.Equal(new[] { "http://www.ebay.com/b - Page B", "http://www.ebay.com/a - Page A" }, address.Items.Cast<string>());
+                    address.SelectedIndex = 1;
+                    Call(w.Form, "cboAddress_DropDownClosed", address, EventArgs.Empty);
+                    Assert.Equal("http://www.ebay.com/a", address.Text);
+                    // Applied again (Options OK), the list is not doubled.
+                    w.Form.ApplySettingsToControls();
+                    Assert.Equal(2, address.Items.Count);
+
+                    var tabs = Get<TabControl>(w.Form, "tcTabControl");
+                    Func<string> bidDialogFor = () =>
+                    {
+                        string number = null;
+                        Harness.AnswerDialogs(() => Call(w.Form, "mnuActionBid_Click", w.Form, EventArgs.Empty), f =>
+                        {
+                            if (f is BidEntry) { number = Get<AuctionsDataSet.AuctionRow>(f, "mAuc").Number; Get<Button>(f, "cmdCancel").PerformClick(); }
+                            else f.Close();
+                            return true;
+                        });
+                        return number;
+                    };
+                    tabs.SelectedTab = Get<TabPage>(w.Form, "tpBrowser");
+                    foreach (string number in new[] { "230500000901", "230500000902" })
+                    {
+                        address.Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + number;
+                        Assert.Equal(number, bidDialogFor());
+                    }
+                    tabs.SelectedTab = Get<TabPage>(w.Form, "tpAuctions");
+                    Harness.Select(w.Form, w.Rows[2]);
+                    Assert.Equal("230500000903", bidDialogFor());
+                }
+            }
+        }
+
         /// <summary>Jobs 37 and 39: add the page's or the hovered item; the Tools > URLs links set in Options.</summary>
         [Fact]
         public void BrowserAddsItemsOpensLinksAndUserUrls()

@@ -165,7 +165,8 @@ namespace ZalreTec.Tests
             KeepingSettings(() =>
             {
                 Settings.Default.HighBidderColor = Color.FromArgb(10, 20, 30);
-                Settings.Default.BidChangeSoundFile = new Uri(Harness.DataDirectory + "maint-old.wav");
+                // A fresh install has no sound files saved.
+                Settings.Default.BidChangeSoundFile = Settings.Default.AuctionWinnerSoundFile = null;
                 var watch = OpenWatchList("options");
                 var options = OpenOptions();
                 try
@@ -181,9 +182,18 @@ namespace ZalreTec.Tests
                     // Time synchronisation, alerts, browser.
                     Get<TextBox>(options, "txtReSynch").Text = "2.5";
                     Get<RadioButton>(options, "optAlertOutbid").Checked = true;
-                    Get<CheckBox>(options, "chkDontPlaySounds").Checked = Settings.Default.PlaySound;
+                    // The bid sound picked through its file dialog, the won sound typed.
                     SilentWave(Harness.DataDirectory + "maint-bid.wav");
-                    Get<TextBox>(options, "txtBidChangeFile").Text = Harness.DataDirectory + "maint-bid.wav";
+                    SilentWave(Harness.DataDirectory + "maint-won.wav");
+                    WhenShown<Form>(dialog =>
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Harness.DataDirectory + "maint-bid.wav";
+                        Harness.AcceptFile(dialog);
+                    }, f => f.Modal);
+                    Click(options, "tpAlerts", "cmdBidChangeFile");
+                    Assert.Equal(Harness.DataDirectory + "maint-bid.wav", Get<TextBox>(options, "txtBidChangeFile").Text);
+                    Get<TextBox>(options, "txtWonFile").Text = Harness.DataDirectory + "maint-won.wav";
+                    Get<CheckBox>(options, "chkDontPlaySounds").Checked = Settings.Default.PlaySound;
                     Get<TextBox>(options, "txtSearchPage").Text = "http://search.example/find";
                     // Links: added through its dialog, as cmdAdd does.
                     WhenShown<frmAddURL>(add =>
@@ -213,6 +223,7 @@ namespace ZalreTec.Tests
                     Assert.Equal(!playSound, Settings.Default.PlaySound);
                     Assert.Equal(Harness.DataDirectory + "maint-bid.wav", Settings.Default.BidChangeSoundFile.LocalPath);
                     Assert.Equal(Harness.DataDirectory + "maint-bid.wav", Get<System.Media.SoundPlayer>(watch, "mSpAlertSoundPlayer").SoundLocation);
+                    Assert.Equal(Harness.DataDirectory + "maint-won.wav", Get<System.Media.SoundPlayer>(watch, "mSpWinnerSoundPlayer").SoundLocation);
                     Assert.Equal("http://search.example/find", Settings.Default.BrowserSearchPage.AbsoluteUri);
                     Assert.Equal("http://links.example/maint", SettingsManager.UrlsSetting["Maint link"]);
                     var toolsUrls = Get<ToolStripMenuItem>(watch, "mnuToolsURLs");

@@ -314,34 +314,42 @@ namespace ZalreTec.Tests
         public void NotesAndShippingOverrideChangeTheRowAndAreSaved()
         {
             NewItem("330000000071", "Wool Rug");
+            NewItem("330000000072", "Linen Throw");
             var controller = OpenNewList("notes");
             string path = controller.FilePath;
             var rug = AddByNumber(controller, "330000000071");
+            var throwRow = AddByNumber(controller, "330000000072");
 
+            // A note typed over two lines is kept on the item's one line of the list file.
             using (var notes = new frmNotes(rug))
             {
                 notes.Show();
-                Field<TextBox>(notes, "txtNotes").Text = "Ask about the colour ";
+                Field<TextBox>(notes, "txtNotes").Text = "Ask about the colour\r\nand the size ";
                 Call(notes, "cmdOK_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, notes.DialogResult);
             }
             controller.Save();
-            using (var shipping = new frmShippingOverride(rug))
-            {
-                shipping.Show();
-                Field<CheckBox>(shipping, "chkOverride").Checked = true;
-                Field<TextBox>(shipping, "txtShipping").Text = "Pick-up only";
-                Call(shipping, "cmdOK_Click", null, EventArgs.Empty);
-            }
-            Assert.Equal("Ask about the colour", rug.Notes);
+            // Ticked with text the shipping is overridden; ticked but blank it is not.
+            foreach (var row in new[] { rug, throwRow })
+                using (var shipping = new frmShippingOverride(row))
+                {
+                    shipping.Show();
+                    Field<CheckBox>(shipping, "chkOverride").Checked = true;
+                    Field<TextBox>(shipping, "txtShipping").Text = row == rug ? "Pick-up only" : " ";
+                    Call(shipping, "cmdOK_Click", null, EventArgs.Empty);
+                }
+            Assert.Equal("Ask about the colour and the size", rug.Notes);
             Assert.True(rug.ShippingOverriden);
+            Assert.False(throwRow.ShippingOverriden);
 
             OpenNewList("other");
             Assert.NotNull(controller.Load(path));
+            Assert.Equal(2, controller.Count);
             var back = controller["330000000071"];
-            Assert.Equal("Ask about the colour", back.Notes);
+            Assert.Equal("Ask about the colour and the size", back.Notes);
             Assert.True(back.ShippingOverriden);
             Assert.Equal("Pick-up only", back.OverrideShipping);
+            Assert.False(controller["330000000072"].ShippingOverriden);
         }
     }
 }
