@@ -423,13 +423,7 @@ namespace ZalreTec
 				col.DisplayIndex = Math.Min(int.Parse(fields[0]), dgvAuctions.Columns.Count - 1);
 				col.Visible = bool.Parse(fields[2]);
 			}
-			DataGridViewColumn lastColumn = LastVisibleColumn;
-			if (lastColumn != null)
-			{
-				// Filling, it keeps its width where the columns overflow the grid.
-				lastColumn.MinimumWidth = lastColumn.Width;
-				lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			}
+			FillGridWithLastVisibleColumn();
 
 			// View > Displayed Columns and the grid's own menu: one check item a column
 			DisplayedColumnsDropDown.Items.Clear();
@@ -451,14 +445,20 @@ namespace ZalreTec
 			foreach (DataGridViewColumn eachCol in dgvAuctions.Columns)
 				eachCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 			col.Visible = columnItem.Checked;
-			DataGridViewColumn lastColumn = LastVisibleColumn;
-			if (lastColumn != null)
-			{
-				// Filling, it keeps its width where the columns overflow the grid.
-				lastColumn.MinimumWidth = lastColumn.Width;
-				lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			}
+			FillGridWithLastVisibleColumn();
 			SaveColumnSettings();
+		}
+
+		/// <summary>
+		/// The last visible column fills the grid; it keeps its width where the columns overflow it.
+		/// </summary>
+		private void FillGridWithLastVisibleColumn()
+		{
+			DataGridViewColumn lastColumn = LastVisibleColumn;
+			if (lastColumn == null)
+				return;
+			lastColumn.MinimumWidth = lastColumn.Width;
+			lastColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 		}
 
 		/// <summary>
