@@ -60,16 +60,16 @@ namespace ZalreTec
                         mTableAdapterManager.AccountTableAdapter.Connection.Open();
 
                         var command = new SqlCeCommand(accountCommand, mTableAdapterManager.AccountTableAdapter.Connection);
-                        // CloseConnection makes the connection close when the reader closes; the
-                        // explicit Close below also covers the path where the reader is left open.
-                        var dataReader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+                        // The result set is updatable so a duplicate row can be removed on its own;
+                        // the explicit Close below closes the connection.
+                        var dataReader = command.ExecuteResultSet(ResultSetOptions.Updatable);
 
                         var accountIDs = new System.Collections.Generic.HashSet<int>();
 
                         while (dataReader.Read())
                         {
                             var accountID = dataReader.GetInt32(0);
-                            var lastLogin = dataReader.GetDateTime(1);
+                            var lastLogin = dataReader.IsDBNull(1) ? (DateTime?)null : dataReader.GetDateTime(1);
 
                             // The first row seen for an ID is kept, so which duplicate survives
                             // depends on the order the SELECT returns rows in.
@@ -77,16 +77,7 @@ namespace ZalreTec
                             {
                                 Logger.LogWarning(MethodBase.GetCurrentMethod(), "Duplicate Sentry account found");
 
-                                command = mTableAdapterManager.AccountTableAdapter.Connection.CreateCommand();
-                                command.CommandText = deleteCommand;
-                                // The login time is passed as a typed parameter, so its date
-                                // format does not depend on the machine's culture.
-                                SqlCeParameter param = new SqlCeParameter("@lastLogin", System.Data.SqlDbType.DateTime);
-                                param.Value = lastLogin;
-                                command.Parameters.Add(param);
-                                command.Prepare();
-
-                                command.ExecuteNonQuery();
+                                dataReader.Delete();
                             }
                             else
                                 accountIDs.Add(accountID);

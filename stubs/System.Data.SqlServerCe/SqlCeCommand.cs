@@ -1,5 +1,6 @@
 // Stand-in for SQL Server Compact 4.0 (System.Data.SqlServerCe): the command runs as an SQLite command.
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -67,6 +68,15 @@ namespace System.Data.SqlServerCe
         public new SqlCeDataReader ExecuteReader(CommandBehavior behavior)
         {
             return SqlCeException.Wrap(() => new SqlCeDataReader(ToSqlite().ExecuteReader(behavior)));
+        }
+
+        // The rows are read with their SQLite rowid as a last column, so Delete removes the current row alone.
+        public SqlCeResultSet ExecuteResultSet(ResultSetOptions options)
+        {
+            Match from = Regex.Match(CommandText, @"\s+FROM\s+(\w+)", RegexOptions.IgnoreCase);
+            var command = ToSqlite();
+            command.CommandText = CommandText.Insert(from.Index, ", rowid");
+            return SqlCeException.Wrap(() => new SqlCeResultSet(command.ExecuteReader(), Connection, from.Groups[1].Value));
         }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)

@@ -5,7 +5,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeDataReader : DbDataReader
+    public class SqlCeDataReader : DbDataReader
     {
         private readonly SqliteDataReader inner;
 
