@@ -165,7 +165,7 @@ namespace ZalreTec
 		<regex input='dateTime'>
 			<output>endDate</output>
 			<output>endTime</output>
-			<search>(?&lt;endDate&gt;\d+/\d+/201\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
+			<search>(?&lt;endDate&gt;\d+/\d+/20\d\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
 		</regex>
 	</method>
 	<method input='mobileItemPage'>
@@ -176,7 +176,7 @@ namespace ZalreTec
 		<regex input='dateTime'>
 			<output>endDate</output>
 			<output>endTime</output>
-			<search>(?&lt;endDate&gt;\d+/\d+/201\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
+			<search>(?&lt;endDate&gt;\d+/\d+/20\d\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
 		</regex>
 	</method>
 	<method input='mobileItemPage'>
@@ -187,7 +187,7 @@ namespace ZalreTec
 		<regex input='dateTime'>
 			<output>endDate</output>
 			<output>endTime</output>
-			<search>(?&lt;endDate&gt;\d+/\d+/201\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
+			<search>(?&lt;endDate&gt;\d+/\d+/20\d\d)\s(?&lt;endTime&gt;\d{1,2}\:\d{1,2}\:\d{1,2}(\sAM|\sPM)?)</search>
 		</regex>
 	</method>
 </scrape>
@@ -492,7 +492,7 @@ namespace ZalreTec
 		<regex input='endDateWithTime'>
 			<output>endDate</output>
 			<output>endTime</output>
-			<search>\((?&lt;endDate&gt;.+\s201\d)(?&lt;endTime&gt;\d\d\:\d\d\:\d\d)</search>
+			<search>\((?&lt;endDate&gt;.+\s20\d\d)(?&lt;endTime&gt;\d\d\:\d\d\:\d\d)</search>
 		</regex>
 	</method>
 	<method input='itemPage'>
@@ -539,7 +539,7 @@ namespace ZalreTec
 		<regex input='endDateWithTime'>
 			<output>endDate</output>
 			<output>endTime</output>
-			<search>\s*(?&lt;endDate&gt;\w.+\s201\d)\s*(?&lt;endTime&gt;\d\d\:\d\d\:\d\d)</search>
+			<search>\s*(?&lt;endDate&gt;\w.+\s20\d\d)\s*(?&lt;endTime&gt;\d\d\:\d\d\:\d\d)</search>
 		</regex>
 	</method>
 </scrape>
