@@ -484,10 +484,11 @@ namespace ZalreTec
                     // Live auctions carry a bid count only once the page shows "Closed at:".
                     if (!(strHTML.ToUpper().IndexOf(">Closed at:<".ToUpper()) < 0))
                     {
-                        // The + 31 skips past the 31-character link marker. A result of exactly 31
-                        // means IndexOf returned -1.
-                        intInnerStart = strHTML.ToUpper().IndexOf("?ViewBids&amp;item=6535063323\">".ToUpper()) + 1 + 31;
-                        if (intInnerStart == 31)
+                        // The match covers the whole link marker, so the count text starts right
+                        // after it. A result of 0 means no bid link was found.
+                        Match bidLink = Regex.Match(strHTML, "\\?ViewBids&amp;item=\\d+\">", RegexOptions.IgnoreCase);
+                        intInnerStart = bidLink.Success ? bidLink.Index + 1 + bidLink.Length : 0;
+                        if (intInnerStart == 0)
                         {
                             //No bids
                             tmpStr2 = "-1";
