@@ -385,6 +385,10 @@ namespace ZalreTec
 
                 // The amount runs from the currency start to the next "</td>". lngEnd is 1-based,
                 // and 0 means no closing cell was found.
+                if (lngTemp < 1 && string.Compare(strShipping, "Free") == 0)
+                {
+                    return CheckInsurance(strHTML, strInsurance, strListing, strShipping, strCurrency, sglShipping, sglInsurance, lngStart, lngEnd);
+                }
                 lngEnd = strListing.IndexOf("</td>", (lngTemp - 1)) + 1;
                 if (lngEnd == 0)
                 {
