@@ -93,7 +93,7 @@ namespace ZalreTec
 	                    Match derpMatch = derp.Match(strHtmlBidHist,startIndex - 1);
 	                    startIndex = derpMatch.Index + derpMatch.Length;
 	
-	                    endIndex = strHtmlBidHist.IndexOf("</", startIndex - 1);
+	                    endIndex = strHtmlBidHist.IndexOf("</", Math.Max(startIndex - 1, 0));
 	                  
 	                    // Adding 1 turns the -1 "not found" result into 0, so a page without the
 	                    // profile link gives key_word 0 and the branch below is skipped.
@@ -102,7 +102,7 @@ namespace ZalreTec
 	                    // The bidder name is taken from this block only when the Member Id label
 	                    // comes before the first profile link. Otherwise control falls through to
 	                    // the profile-link parsing below.
-	                    if(startIndex < key_word)
+	                    if(derpMatch.Success && startIndex < key_word)
 	                    {
 	                        // Unlike the later extractions, startIndex is passed here without
 	                        // subtracting 1, because it came from a 0-based regex index rather
@@ -724,13 +724,15 @@ namespace ZalreTec
                                 pageCount = pageCount - 1;
                                 zRetry = true;
 
-                                // After the retries run out, the stale or failed page is still
-                                // parsed on the next outer pass, because tryAgain is set
-                                // regardless.
+                                // After the retries run out, the items gathered so far are
+                                // returned.
                                 continue;
                             }
                             else
+                            {
                                 Logger.LogInformation(MethodInfo.GetCurrentMethod(), " Maximum retries reached", LogCategory.MassAdd);
+                                return itemNums;
+                            }
                         }
                         catch (InvalidProxyException ex)
                         {
@@ -745,7 +747,10 @@ namespace ZalreTec
                                 continue;
                             }
                             else
+                            {
                                 Logger.LogWarning(MethodInfo.GetCurrentMethod(), " Maximum retries reached");
+                                return itemNums;
+                            }
                         }
 
 
