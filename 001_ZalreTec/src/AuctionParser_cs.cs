@@ -86,9 +86,11 @@ namespace ZalreTec
 				}
 			}
 			
-			// Each term is 0 when its label is missing, so the OR is nonzero exactly when at least
-			// one of the three labels is present.
-			lngMarker = strHTML.ToUpper().IndexOf(">END TIME:<".ToUpper()) + 1 | strHTML.ToUpper().IndexOf("TIME LEFT:<".ToUpper()) + 1 | strHTML.ToUpper().IndexOf("TIME REMAINING:<".ToUpper()) + 1;
+			// The labels are tried in turn, so the marker is nonzero exactly when at least one of
+			// the three labels is present, and then points at the first label found.
+			lngMarker = strHTML.ToUpper().IndexOf(">END TIME:<".ToUpper()) + 1;
+			if (lngMarker == 0) lngMarker = strHTML.ToUpper().IndexOf("TIME LEFT:<".ToUpper()) + 1;
+			if (lngMarker == 0) lngMarker = strHTML.ToUpper().IndexOf("TIME REMAINING:<".ToUpper()) + 1;
 			// Standard
 			if (lngMarker > 0) {
 				// The +1 +1 converts to 1-based and steps past "(". A missing "(" gives 1, which
