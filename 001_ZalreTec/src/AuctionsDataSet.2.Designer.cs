@@ -29,7 +29,7 @@ namespace ZalreTec
                     // check to see if outbid
                     if (this.BidStatus == "PENDING" || this.BidStatus == "BIDGROUPSTALLED")
                     {
-                        if (this.MyBidAmount < this.MinimumBid)
+                        if (this.MyBidAmount < this.MinimumBid && !(this.BidStatus == "PENDING" && (this.HighBidder.ToUpper() == this.MyBidUserID.Trim().ToUpper() || this.HighBidder.ToUpper() == AccountController.Instance.CurrentUser.DefaultEBayIdUsername.Trim().ToUpper())))
                         {
                             this.BidStatus = "OUTBID";
                             this.RaiseBidChangedEvent(new AuctionBidChangedEventArgs(this, this.ToString() + " has been outbid", BidChangeType.Outbid | BidChangeType.UserIsParticipant));
