@@ -15,6 +15,7 @@ namespace ZalreTec {
         string mStrKeyResult;
         string mStrPostBidResult = "";
         bool blnBidAssistantEditResponse = false;
+        bool blnBService = false;
         ushort intSignInAttempts = 0;
         ushort intGetKeyAttempts = 0;
         ushort intRedirectErrors = 0;
@@ -123,6 +124,7 @@ namespace ZalreTec {
             intRedirectErrors = 0;
             intConfirmRetries = 0;
             blnBidAssistantEditResponse = false;
+            blnBService = false;
             mStrKeyResult = "";
             mStrPostBidResult = "";
         }
@@ -187,7 +189,7 @@ namespace ZalreTec {
             string firedFilterId = "";
             int idx;
             int idx2;
-            string bidDomain = "";
+            string bidDomain = _auction.AuctionSite == 2 ? "http://offer.ebay.co.uk/ws/eBayISAPI.dll" : "http://offer.ebay.com/ws/eBayISAPI.dll";
 
             if (string.IsNullOrWhiteSpace(_bidUrl)) {
                 if (_auction.AuctionSite == 2) {
@@ -344,7 +346,6 @@ namespace ZalreTec {
 
         public bidAction EvaluateKeyResult() {
             Logger.LogInformation(MethodInfo.GetCurrentMethod(), "Evaluating Key Result", LogCategory.Bid);
-            bool blnBService = false;
             string resultURL;
             string sKValue = "";
             int idx0;
@@ -389,6 +390,7 @@ namespace ZalreTec {
                         Logger.LogWarning(MethodInfo.GetCurrentMethod(), "Unable to place eBay bid : The seller blocks bids from user's country or specific location because he doesn't ship there");
                         if (_auction.AuctionSite == 1) {
                             _auction.AuctionSite = 2;
+                            mResult = bidresult.UNKNOWN;
                             return bidAction.Login;
                         } else {
                             return bidAction.Exit;
@@ -738,6 +740,7 @@ namespace ZalreTec {
             intRedirectErrors = 0;
             intConfirmRetries = 0;
             blnBidAssistantEditResponse = false;
+            blnBService = false;
         }
     }
 }
