@@ -1225,6 +1225,10 @@ namespace ZalreTec
 
         private void ItemUpdater_ItemLoadFailed(object sender, ItemLoadFailedEventArgs e)
         {
+            if (e.ItemNumber.ToString() != mAuc.Number)
+            {
+                return;
+            }
             switch (e.FailureReason)
             {
                 case ItemLoadFailureReason.ItemNotListed:
@@ -2036,7 +2040,11 @@ namespace ZalreTec
             if (optBidLater.Checked == true)
             {
                 cboBidGroup.Enabled = true;
-                cboBidGroup.Text = PreviousBidGroup;
+                if (PreviousBidGroup != null)
+                {
+                    cboBidGroup.Text = PreviousBidGroup;
+                    PreviousBidGroup = null;
+                }
                 optUseDelay.Enabled = true;
                 optUseTime.Enabled = true;
                 if (this.optUseDelay.Checked)
@@ -2084,7 +2092,10 @@ namespace ZalreTec
                 txtSeconds.Enabled = false;
                 txtSeconds.BackColor = this.BackColor;
                 chkSaveDefaultSnipeTime.Enabled = false;
-                PreviousBidGroup = cboBidGroup.Text;
+                if (PreviousBidGroup == null)
+                {
+                    PreviousBidGroup = cboBidGroup.Text;
+                }
                 cboBidGroup.Text = "(none)";
                 cboBidGroup.Enabled = false;
                 errorProvider.SetError(dtpSnipeTime, "");
