@@ -29,7 +29,7 @@ namespace ZalreTec
 
 		/// <summary>
 		/// Starting a bid that already has a worker replaces that worker in the map; the old worker
-		/// is disposed, not cancelled.
+		/// is cancelled and disposed.
 		/// </summary>
 		public void StartBid(Bid bid)
 		{
@@ -37,6 +37,7 @@ namespace ZalreTec
 			if (_activeBids.ContainsKey(bid))
 			{
 				w = _activeBids[bid];
+				w.CancelAsync();
 				w.Dispose();
 				_activeBids.Remove(bid);
 			}
@@ -71,23 +72,23 @@ namespace ZalreTec
 			try
 			{
 				Bid bid = e.Argument as Bid;
+				BackgroundWorker worker = sender as BackgroundWorker;
 				// The bid is the worker's result, so RunWorkerCompleted handlers can read mResult
 				// even after an early return.
 				e.Result = bid;
 				bid.mResult = bidresult.UNKNOWN;
 
-				// The worker looks itself up by bid, so StartBid must have added it to _activeBids
-				// before RunWorkerAsync. Each cancel check between steps records USER_CANCELLED
-				// and returns before any further network step.
-				if (_activeBids[bid] != null && _activeBids[bid].CancellationPending == false)
+				// The worker checks its own cancellation flag through sender. Each cancel check
+				// between steps records USER_CANCELLED and returns before any further network step.
+				if (worker != null && worker.CancellationPending == false)
 				{
 					bid.InitializeBid();
-					if (_activeBids[bid] == null || _activeBids[bid].CancellationPending)
+					if (worker == null || worker.CancellationPending)
 					{
 						bid.mResult = bidresult.USER_CANCELLED;
 						return;
 					}
-					_activeBids[bid].ReportProgress(10);
+					worker.ReportProgress(10);
 
 					bool goToTop=true;
 					bidAction action = bidAction.Progress;
@@ -114,12 +115,12 @@ namespace ZalreTec
 								action = bid.Login();
 							}
 						}
-						if (_activeBids[bid] == null || _activeBids[bid].CancellationPending)
+						if (worker == null || worker.CancellationPending)
 						{
 							bid.mResult = bidresult.USER_CANCELLED;
 							return;
 						}
-						_activeBids[bid].ReportProgress(20);
+						worker.ReportProgress(20);
 						if ((action == bidAction.Progress ||
 							action == bidAction.GetKey) && bid.HasKey == false)
 						{
@@ -141,12 +142,12 @@ namespace ZalreTec
 									Logger.LogError(MethodInfo.GetCurrentMethod(), "GetKey() returned an unexpected value: " + action);
 									break;
 							}
-							if (_activeBids[bid] == null || _activeBids[bid].CancellationPending)
+							if (worker == null || worker.CancellationPending)
 							{
 								bid.mResult = bidresult.USER_CANCELLED;
 								return;
 							}
-							_activeBids[bid].ReportProgress(30);
+							worker.ReportProgress(30);
 							action = bid.EvaluateKeyResult();
 							switch (action)
 							{
@@ -178,8 +179,9 @@ namespace ZalreTec
 							action == bidAction.PostBid)
 						{
 							// Going to Post bid
-							_activeBids[bid].ReportProgress(40);
+							worker.ReportProgress(40);
 							DateTime waitBegan = TimeSynchronizer.EbayTime;
+							bool timedOut = false;
 							// Loop until eBay time reaches BidTime; after 65 s of waiting it gives
 							// up with OPERATION_TIMEOUT, so a bid scheduled further ahead is never
 							// posted.
@@ -191,6 +193,7 @@ namespace ZalreTec
 										"Bid time, '" + bid.BidTime.ToString("f") +
 										"', too far ahead. Wait began at '" + waitBegan.ToString("f") +"'");
 									bid.mResult = bidresult.OPERATION_TIMEOUT;
+									timedOut = true;
 									break;
 								}
 								TimeSpan span = bid.BidTime.Subtract(TimeSynchronizer.EbayTime);
@@ -204,12 +207,14 @@ namespace ZalreTec
 										"Waited for bid time " + bid.BidTime.ToLongTimeString(),LogCategory.Bid);
 								}
 							}
-							if (_activeBids[bid] == null || _activeBids[bid].CancellationPending)
+							if (timedOut)
+								continue;
+							if (worker == null || worker.CancellationPending)
 							{
 								bid.mResult = bidresult.USER_CANCELLED;
 								return;
 							}
-							_activeBids[bid].ReportProgress(50);
+							worker.ReportProgress(50);
 							// Both clocks are captured just before posting so the log shows when
 							// the request started on each.
 							DateTime computerBidTime = TimeSynchronizer.ComputerTime;
@@ -264,9 +269,9 @@ namespace ZalreTec
 						{
 							// Mixture of fall-back actions: CheckRetry & EvaluateBidResult
 							// This will also be the exit point for the loop
-							_activeBids[bid].ReportProgress(70);
+							worker.ReportProgress(70);
 							action = bid.CheckRetry();
-							_activeBids[bid].ReportProgress(90);
+							worker.ReportProgress(90);
 							switch (action)
 							{
 								case bidAction.Exit:
