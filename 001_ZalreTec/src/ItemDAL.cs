@@ -397,7 +397,8 @@ namespace ZalreTec
                 if (worker.CancellationPending)
                     return;
 
-                EBaySession session = itemSession[item];
+                EBaySession session;
+                itemSession.TryGetValue(item, out session);
                 if (session != null && !usedSessions.Contains(session))
                 {
                     if (session.IsUserSession && session.TimedOut)
@@ -425,6 +426,12 @@ namespace ZalreTec
                     success = false;
                     exceptionThrown = true;
                     failureReason = ItemLoadFailureReason.WebFailure;
+                }
+                catch(Exception)
+                {
+                    success = false;
+                    exceptionThrown = true;
+                    failureReason = ItemLoadFailureReason.Error;
                 }
 
                 itemCount++;
@@ -488,7 +495,8 @@ namespace ZalreTec
         {
             captchaBlocked = false;
 
-            EBaySession session = itemSession[itemNumber];
+            EBaySession session;
+            itemSession.TryGetValue(itemNumber, out session);
             bool switchedAdult;
             bool meetsRequirements = true;
             bool mobilePage;
@@ -610,8 +618,8 @@ namespace ZalreTec
         {
             EBaySession session;
 
-            // CurrentUser is dereferenced here without a null check, unlike in LoadSessions.
-            string defaultUsername = _accountController.CurrentUser.DefaultEBayIdUsername;
+            // CurrentUser may be null when nobody is logged in, as in LoadSessions.
+            string defaultUsername = _accountController.CurrentUser != null ? _accountController.CurrentUser.DefaultEBayIdUsername : null;
 
             if (!string.IsNullOrEmpty(defaultUsername))
             {
