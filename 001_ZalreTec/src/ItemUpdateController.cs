@@ -81,10 +81,9 @@ namespace ZalreTec
 
         public void LoadItem(AuctionsDataSet.AuctionRow item, object id)
         {
-            if (!ItemHadFinalRefresh(item.Number))
+            if (!ItemHadFinalRefresh(item.Number) && (!itemsBeingUpdated.ContainsKey(item.Number)))
             {
-                // Unlike the batch overload this does not check for a pending request, so Add
-                // throws if the number is already queued.
+                // Like the batch overload this skips a number whose request is still pending.
                 itemsBeingUpdated.Add(item.Number, item);
                 loader.LoadItem(item, id);
             }
