@@ -1425,7 +1425,7 @@ namespace ZalreTec
                     }
                     else
                     {
-                        ModMain.Instance.gProfitTrackingInfo.EbayMotorcycleAuction = false;
+                        ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction = false;
                     }
                     if (chkMotorCycle.CheckState == System.Windows.Forms.CheckState.Checked)
                     {
@@ -1458,19 +1458,19 @@ namespace ZalreTec
                     uint.TryParse(txtNumberOfPics.Text, out parsedPicturesInserted);
                     ModMain.Instance.gProfitTrackingInfo.EbayPicsInsertCount = parsedPicturesInserted;
                 }
-                // Standard layout takes priority over the checkboxes, and picture pack is the
+                // The checkboxes take priority over the standard layout, and picture pack is the
                 // fallback when nothing else applies.
-                if (optPicLayoutStandard.Checked == true)
-                {
-                    ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard = true;
-                }
-                else if (chkPicLayoutSlideshow.CheckState == System.Windows.Forms.CheckState.Checked)
+                if (chkPicLayoutSlideshow.CheckState == System.Windows.Forms.CheckState.Checked)
                 {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSlideShow = true;
                 }
                 else if (chkPicLayoutSupersize.CheckState == System.Windows.Forms.CheckState.Checked)
                 {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSupersize = true;
+                }
+                else if (optPicLayoutStandard.Checked == true)
+                {
+                    ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard = true;
                 }
                 else {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutPicturePack = true;
@@ -1556,6 +1556,7 @@ namespace ZalreTec
                 {
                     Properties.Settings.Default.eBayAuctionCategory = ModMain.Instance.gProfitTrackingInfo.EBayAuctionCategory;
                     Properties.Settings.Default.eBayVehicleAuction = ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction;
+                    Properties.Settings.Default.eBayMotorcycleAuction = ModMain.Instance.gProfitTrackingInfo.EbayMotorcycleAuction;
                     Properties.Settings.Default.eBayGalleryPicturePreview = ModMain.Instance.gProfitTrackingInfo.EbayGalleryPicturePreview;
                     Properties.Settings.Default.eBayGalleryFeatured = ModMain.Instance.gProfitTrackingInfo.EbayGalleryFeatured;
                     Properties.Settings.Default.eBayBorderOptionSelected = ModMain.Instance.gProfitTrackingInfo.EbayBorderOptionSelected;
