@@ -1384,16 +1384,16 @@ namespace ZalreTec
                     ModMain.Instance.gProfitTrackingInfo.EbayPicsInsertCount = uint.Parse(txtNumberOfPics.Text);
                 }
 
-                // The layout is recorded as one flag, checked in this order: standard, slideshow,
-                // supersize, then picture pack as the fallback.
-                if (optPicLayoutStandard.Checked) {
-                    ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard = true;
-                }
-                else if (chkPicLayoutSlideshow.CheckState == CheckState.Checked) {
+                // The layout is recorded as one flag, checked in this order: slideshow,
+                // supersize, standard, then picture pack as the fallback.
+                if (chkPicLayoutSlideshow.CheckState == CheckState.Checked) {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSlideShow = true;
                 }
                 else if (chkPicLayoutSupersize.CheckState == CheckState.Checked) {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutSupersize = true;
+                }
+                else if (optPicLayoutStandard.Checked) {
+                    ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutStandard = true;
                 }
                 else {
                     ModMain.Instance.gProfitTrackingInfo.EbayPicLayoutPicturePack = true;
