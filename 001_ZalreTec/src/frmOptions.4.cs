@@ -322,20 +322,19 @@ public partial class frmOptions : System.Windows.Forms.Form
                 {
                     if (frmEBayLogin.WantsDefault)
                     {
-                        // This loop stops at the first item with the suffix. It relabels the
-                        // chosen ID only if that ID comes before the old default in the list.
+                        // This loop clears the suffix from the old default and relabels the
+                        // chosen ID, wherever each sits in the list.
                         for (intListItem = 0; intListItem < lstEbayIDs.Items.Count; intListItem++)
                         {
-                            if (lstEbayIDs.Items[intListItem].ToString().Contains(" (default ID)"))
-                            {
-                                string strOldDefaultID = lstEbayIDs.Items[intListItem].ToString();
-                                lstEbayIDs.Items[intListItem] = strOldDefaultID.Replace(" (default ID)", "");
-                                break;
-                            }
-                            else if (frmEBayLogin.Username == lstEbayIDs.Items[intListItem].ToString())
+                            if (frmEBayLogin.Username == lstEbayIDs.Items[intListItem].ToString().Replace(" (default ID)", ""))
                             {
                                 lstEbayIDs.Items[intListItem] = frmEBayLogin.Username + " (default ID)";
                                 mstrDefaultID = frmEBayLogin.Username;
+                            }
+                            else if (lstEbayIDs.Items[intListItem].ToString().Contains(" (default ID)"))
+                            {
+                                string strOldDefaultID = lstEbayIDs.Items[intListItem].ToString();
+                                lstEbayIDs.Items[intListItem] = strOldDefaultID.Replace(" (default ID)", "");
                             }
                         }
                     }
@@ -382,6 +381,7 @@ public partial class frmOptions : System.Windows.Forms.Form
             // The dialog is disposed here, but its Username and Password properties are still read
             // afterwards.
             strNewID = frmEBayLogin.Username;
+            strPW = frmEBayLogin.Password;
             frmEBayLogin.Dispose();
             mstrAuctions = "";
             if (!string.IsNullOrEmpty(frmEBayLogin.Password))
@@ -472,7 +472,7 @@ public partial class frmOptions : System.Windows.Forms.Form
                         {
                             if (CurrentItem.MyBidStatus.Trim().ToUpper() == "PENDING")
                             {
-                                if (CurrentItem.MyBidPassword.Trim().ToUpper() != strOldPW.Trim().ToUpper() && CurrentItem.MyBidUserID.ToUpper().Trim() == strID.ToUpper())
+                                if (CurrentItem.MyBidPassword.Trim().ToUpper() != frmEBayLogin.Password.Trim().ToUpper() && CurrentItem.MyBidUserID.ToUpper().Trim() == strID.ToUpper())
                                 {
                                     mstrAuctions = mstrAuctions + CurrentItem.Number + ", ";
                                 }
@@ -658,14 +658,14 @@ public partial class frmOptions : System.Windows.Forms.Form
     {
         try
         {
-            if (string.IsNullOrEmpty(txtReSynch.Text))
+            if (string.IsNullOrEmpty(txtUserHoursOffset.Text))
             {
-                txtReSynch.Text = "1";
+                txtUserHoursOffset.Text = "1";
             }
 
             if (Convert.ToDouble(txtUserHoursOffset.Text) > 546d || Convert.ToDouble(txtUserHoursOffset.Text) <= 0d)
             {
-                txtReSynch.Text = "1";
+                txtUserHoursOffset.Text = "1";
             }
         }
         catch (Exception exc)
