@@ -171,8 +171,8 @@ namespace ZalreTec
                     dgvURLs.Rows.Add(frm.UrlName, frm.Url);
                 }
 
-                // Both buttons follow whether any row is selected.
-                cmdAdd.Enabled = dgvURLs.SelectedRows.Count > 0;
+                // The Remove button follows whether any row is selected.
+                cmdAdd.Enabled = true;
                 cmdRemove.Enabled = dgvURLs.SelectedRows.Count > 0;
                 cmdOK.Focus();
             }
@@ -265,7 +265,7 @@ namespace ZalreTec
                 ClearProposedChanges();
                 ApplySettingsToControls();
 
-                cmdAdd.Enabled = dgvURLs.SelectedRows.Count > 0;
+                cmdAdd.Enabled = true;
                 cmdRemove.Enabled = dgvURLs.SelectedRows.Count > 0;
                 cmdOK.Focus();
             }
