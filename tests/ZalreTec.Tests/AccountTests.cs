@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -36,6 +37,19 @@ namespace ZalreTec.Tests
                 Assert.Equal("dalbuyer", stored.DefaultEBayIdUsername);
                 Assert.Equal("dalsecret", stored.GetEbayRow("DALBUYER").Password);
                 Assert.InRange(stored.TimeRemaining.TotalDays, 4.99, 5.0);
+
+                // A copied account row (same ID, same last login) is dropped on the next load, and the account stays.
+                string file = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ZalreTec\Accounts.sdf";
+                using (var db = new SqlCeConnection("Data Source = \"" + file + "\";"))
+                {
+                    db.Open();
+                    var copy = new SqlCeCommand("INSERT INTO Account SELECT * FROM Account WHERE ID = @id", db);
+                    copy.Parameters.Add(new SqlCeParameter("@id", System.Data.SqlDbType.Int) { Value = first.ID });
+                    copy.ExecuteNonQuery();
+                }
+                fresh = new AccountsDataSet();
+                Assert.True(new AccountDal().ConnectToLocalDatabase(fresh));
+                Assert.Equal(first.ID, fresh.GetStoredAccount(login)?.ID);
             }
             finally { accounts.ApplyLoginAttempt(tester); }
         }
