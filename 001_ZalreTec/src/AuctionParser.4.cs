@@ -1108,7 +1108,7 @@ namespace ZalreTec
                         strIncrement = MyExtensions.Substring2(strHTML, (lngIncrementStart - 1),
                                                       lngIncrementEnd - lngIncrementStart).Trim();
                         strIncrement = ModMain.RemoveNonNumeric(ref strIncrement);
-                        //Issue 298 - Replace the "." with the decimel point used in the current language if any
+                        // Replace the "." with the decimal point used in the current language if any
                         strIncrement = strIncrement.Replace(".", strDecimal);
                         strMin = Convert.ToString(Convert.ToDouble(strPrice) + Convert.ToDouble(strIncrement));
                         strMin = ModMain.RemoveNonNumeric(ref strMin);

@@ -86,12 +86,12 @@ namespace ZalreTec
 	            // the link text in 1-based terms.
 	            if (startIndex > 24)
 	            {
-	                    Regex derp = new Regex(@"Member\sId\:\s?</[^>]+>");
+	                    Regex memberIdLabel = new Regex(@"Member\sId\:\s?</[^>]+>");
 	                    // Matching starts from startIndex - 1 to convert the 1-based position back
-	                    // to a 0-based index. If no Member Id label follows, derpMatch.Index and
+	                    // to a 0-based index. If no Member Id label follows, memberIdMatch.Index and
 	                    // Length are both 0, so startIndex becomes 0.
-	                    Match derpMatch = derp.Match(strHtmlBidHist,startIndex - 1);
-	                    startIndex = derpMatch.Index + derpMatch.Length;
+	                    Match memberIdMatch = memberIdLabel.Match(strHtmlBidHist,startIndex - 1);
+	                    startIndex = memberIdMatch.Index + memberIdMatch.Length;
 	
 	                    endIndex = strHtmlBidHist.IndexOf("</", Math.Max(startIndex - 1, 0));
 	                  
@@ -102,7 +102,7 @@ namespace ZalreTec
 	                    // The bidder name is taken from this block only when the Member Id label
 	                    // comes before the first profile link. Otherwise control falls through to
 	                    // the profile-link parsing below.
-	                    if(derpMatch.Success && startIndex < key_word)
+	                    if(memberIdMatch.Success && startIndex < key_word)
 	                    {
 	                        // Unlike the later extractions, startIndex is passed here without
 	                        // subtracting 1, because it came from a 0-based regex index rather

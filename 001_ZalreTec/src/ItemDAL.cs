@@ -531,8 +531,8 @@ namespace ZalreTec
                         // session wrapping the current one, and the loop retries with it.
                         if (mobilePage)
                         {
-                            EBaySession blahBlah;
-                            itemSession.TryRemove(itemNumber, out blahBlah);
+                            EBaySession removedSession;
+                            itemSession.TryRemove(itemNumber, out removedSession);
 
                             session = new EBaySession(EBaySite.MobileBasic, session);
                             itemSession[itemNumber] = session;

@@ -388,13 +388,13 @@ public partial class frmOptions : System.Windows.Forms.Form
             {
                 // Collects the numbers of pending snipes for this ID as a comma-separated list in
                 // mstrAuctions. Status and ID are compared after trimming and upper-casing.
-                foreach (AuctionsDataSet.AuctionRow Expiry in _itemsController.CurrentItems)
+                foreach (AuctionsDataSet.AuctionRow CurrentItem in _itemsController.CurrentItems)
                 {
-                    if (Expiry.MyBidStatus.Trim().ToUpper() == "PENDING")
+                    if (CurrentItem.MyBidStatus.Trim().ToUpper() == "PENDING")
                     {
-                        if (Expiry.MyBidUserID.ToUpper().Trim() == strNewID.ToUpper() && Expiry.MyBidPassword.Trim().ToUpper() != strPW.Trim().ToUpper())
+                        if (CurrentItem.MyBidUserID.ToUpper().Trim() == strNewID.ToUpper() && CurrentItem.MyBidPassword.Trim().ToUpper() != strPW.Trim().ToUpper())
                         {
-                            mstrAuctions = mstrAuctions + Expiry.Number + ", ";
+                            mstrAuctions = mstrAuctions + CurrentItem.Number + ", ";
                         }
                     }
                 }
