@@ -69,7 +69,6 @@ namespace ZalreTec
                         while (dataReader.Read())
                         {
                             var accountID = dataReader.GetInt32(0);
-                            var lastLogin = dataReader.IsDBNull(1) ? (DateTime?)null : dataReader.GetDateTime(1);
 
                             // The first row seen for an ID is kept, so which duplicate survives
                             // depends on the order the SELECT returns rows in.

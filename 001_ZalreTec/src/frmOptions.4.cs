@@ -421,7 +421,6 @@ public partial class frmOptions : System.Windows.Forms.Form
         int intListItem = default;
         string strID = "";
         string strPW = "";
-        string strOldPW = "";
 
         try
         {
