@@ -1,5 +1,5 @@
 // Stand-in for the MSHTML COM interop assembly (Microsoft.mshtml), which is Windows-only and not served.
-// Only the members frmAuctions.2.cs reads from the browser's selection are declared; under Mono the
+// Only the members frmAuctions.LoadAndBrowser.cs reads from the browser's selection are declared; under Mono the
 // WebBrowser has no document, so nothing here is ever implemented by a live object.
 namespace mshtml
 {
