@@ -5,8 +5,8 @@
 set -e
 cd "$(dirname "$0")"
 port=${PORT:-8642}
-[ -f 001_ZalreTec/bin/Debug/net48/ZalreTec.exe ] && [ -f stubs/StandIn/bin/Debug/net48/StandIn.exe ] || dotnet build ZalreTec.slnx -nologo -v q
-bin="$PWD/001_ZalreTec/bin/Debug/net48"
+[ -f ZalreTec/bin/Debug/net48/ZalreTec.exe ] && [ -f stubs/StandIn/bin/Debug/net48/StandIn.exe ] || dotnet build ZalreTec.slnx -nologo -v q
+bin="$PWD/ZalreTec/bin/Debug/net48"
 export MONO_IOMAP=all
 mono stubs/StandIn/bin/Debug/net48/StandIn.exe "$port" "$bin/ZalreTec.exe" > standin.log 2>&1 &
 trap 'kill $! 2>/dev/null' EXIT
