@@ -1367,6 +1367,9 @@ namespace ZalreTec
                     if (chkVehicle.CheckState == CheckState.Checked) {
                         ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction = true;
                     }
+                    else {
+                        ModMain.Instance.gProfitTrackingInfo.EbayVehicleAuction = false;
+                    }
                 }
 
                 // Each flag here is only ever set to true. An unchecked box leaves the field on
