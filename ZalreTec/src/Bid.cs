@@ -189,10 +189,10 @@ namespace ZalreTec {
             string firedFilterId = "";
             int idx;
             int idx2;
-            string bidDomain = _auction.AuctionSite == 2 ? "http://offer.ebay.co.uk/ws/eBayISAPI.dll" : "http://offer.ebay.com/ws/eBayISAPI.dll";
+            string bidDomain = _auction.AuctionSite == (int)EBaySite.UK ? "http://offer.ebay.co.uk/ws/eBayISAPI.dll" : "http://offer.ebay.com/ws/eBayISAPI.dll";
 
             if (string.IsNullOrWhiteSpace(_bidUrl)) {
-                if (_auction.AuctionSite == 2) {
+                if (_auction.AuctionSite == (int)EBaySite.UK) {
                     bidDomain = "http://offer.ebay.co.uk/ws/eBayISAPI.dll";
                     _bidUrl = string.Format(bidDomain + "?MfcISAPICommand=MakeBid&uiid={0}&item={1}&maxbid={2}&quant={3}&user={4}&pass={5}&highaspnb=y&mode=1", _auction.MyBidUIID, _auction.Number, _auction.MyBidAmount.ToString().Replace(",", "."), _auction.MyBidQuantity.ToString(), HTTPClient.UrlDataEncode(_auction.MyBidUserID), HTTPClient.UrlDataEncode(_auction.MyBidPassword));
                 } else {
@@ -388,8 +388,8 @@ namespace ZalreTec {
                     if (AuctionBidder.CheckBidCondition(mStrKeyResult, BidResponse.BIDDER_COUNTRY_BLOCKED_RESPONSE)) {
                         mResult = bidresult.BIDDER_COUNTRY_BLOCKED;
                         Logger.LogWarning(MethodInfo.GetCurrentMethod(), "Unable to place eBay bid : The seller blocks bids from user's country or specific location because he doesn't ship there");
-                        if (_auction.AuctionSite == 1) {
-                            _auction.AuctionSite = 2;
+                        if (_auction.AuctionSite == (int)EBaySite.US) {
+                            _auction.AuctionSite = (int)EBaySite.UK;
                             mResult = bidresult.UNKNOWN;
                             return bidAction.Login;
                         } else {
@@ -597,7 +597,7 @@ namespace ZalreTec {
             string bidUrl = "";
             try {
                 if (_auction.EBayAuctionCategory == "M") {
-                    if (_auction.AuctionSite == 2) {
+                    if (_auction.AuctionSite == (int)EBaySite.UK) {
                         bidUrl = "http://offer.ebay.co.uk/ebaymotors/ws/eBayISAPI.dll?MfcISAPICommand=MakeBid&item=" + _auction.Number + "&quant=" + Convert.ToString(_auction.MyBidQuantity) + 
                         	"&maxbid=" + Convert.ToString(_auction.MyBidAmount).Replace(",", ".");
                         mStrKeyResult = _session.GetPage(bidUrl);
@@ -607,7 +607,7 @@ namespace ZalreTec {
                         mStrKeyResult = _session.GetPage(bidUrl);
                     }
                 } else {
-                    if (_auction.AuctionSite == 2) {
+                    if (_auction.AuctionSite == (int)EBaySite.UK) {
                         bidUrl = string.Format("http://offer.ebay.co.uk/ws/eBayISAPI.dll?MfcISAPICommand=MakeBid&item={0}&quant={1}", _auction.Number, _auction.MyBidQuantity);
                         mStrKeyResult = _session.GetPage(bidUrl);
                     } else {
@@ -673,18 +673,18 @@ namespace ZalreTec {
                     }//else fall through
                 } else {
                     if (BidResponseParser.IsShippingRestrictionResponse(mStrPostBidResult)) {
-                        if (_auction.AuctionSite == 1) {
+                        if (_auction.AuctionSite == (int)EBaySite.US) {
                             Logger.LogWarning(MethodInfo.GetCurrentMethod(), "Received Shipping Restriction Response");
-                            _auction.AuctionSite = 2;
+                            _auction.AuctionSite = (int)EBaySite.UK;
                             return bidAction.Login;
                         }
                         mResult = bidresult.SHIPPING_RESTRICTION_BLOCKED;
                         return bidAction.Exit;
                     }
                     if (BidResponseParser.IsUnavailableInUSResponse(mStrPostBidResult)) {
-                        if (_auction.AuctionSite == 1) {
+                        if (_auction.AuctionSite == (int)EBaySite.US) {
                             Logger.LogWarning(MethodInfo.GetCurrentMethod(), "Received Unavailable in US Response");
-                            _auction.AuctionSite = 2;
+                            _auction.AuctionSite = (int)EBaySite.UK;
                             return bidAction.Login;
                         }
                         mResult = bidresult.BIDDER_COUNTRY_BLOCKED;
