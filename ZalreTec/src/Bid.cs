@@ -193,10 +193,8 @@ namespace ZalreTec {
 
             if (string.IsNullOrWhiteSpace(_bidUrl)) {
                 if (_auction.AuctionSite == (int)EBaySite.UK) {
-                    bidDomain = "http://offer.ebay.co.uk/ws/eBayISAPI.dll";
                     _bidUrl = string.Format(bidDomain + "?MfcISAPICommand=MakeBid&uiid={0}&item={1}&maxbid={2}&quant={3}&user={4}&pass={5}&highaspnb=y&mode=1", _auction.MyBidUIID, _auction.Number, _auction.MyBidAmount.ToString().Replace(",", "."), _auction.MyBidQuantity.ToString(), HTTPClient.UrlDataEncode(_auction.MyBidUserID), HTTPClient.UrlDataEncode(_auction.MyBidPassword));
                 } else {
-                    bidDomain = "http://offer.ebay.com/ws/eBayISAPI.dll";
                     _bidUrl = string.Format(Properties.Settings.Default.eBayPostBidUrl, _auction.MyBidUIID, _auction.Number, _auction.MyBidAmount.ToString().Replace(",", "."), _auction.MyBidQuantity.ToString(), HTTPClient.UrlDataEncode(_auction.MyBidUserID), HTTPClient.UrlDataEncode(_auction.MyBidPassword));
                 }
                 if (_auction.MyBidKey != "XXX")

@@ -83,7 +83,7 @@ namespace ZalreTec
 				if (worker != null && worker.CancellationPending == false)
 				{
 					bid.InitializeBid();
-					if (worker == null || worker.CancellationPending)
+					if (worker.CancellationPending)
 					{
 						bid.mResult = bidresult.USER_CANCELLED;
 						return;
@@ -115,7 +115,7 @@ namespace ZalreTec
 								action = bid.Login();
 							}
 						}
-						if (worker == null || worker.CancellationPending)
+						if (worker.CancellationPending)
 						{
 							bid.mResult = bidresult.USER_CANCELLED;
 							return;
@@ -142,7 +142,7 @@ namespace ZalreTec
 									Logger.LogError(MethodInfo.GetCurrentMethod(), "GetKey() returned an unexpected value: " + action);
 									break;
 							}
-							if (worker == null || worker.CancellationPending)
+							if (worker.CancellationPending)
 							{
 								bid.mResult = bidresult.USER_CANCELLED;
 								return;
@@ -209,7 +209,7 @@ namespace ZalreTec
 							}
 							if (timedOut)
 								continue;
-							if (worker == null || worker.CancellationPending)
+							if (worker.CancellationPending)
 							{
 								bid.mResult = bidresult.USER_CANCELLED;
 								return;

@@ -172,7 +172,6 @@ namespace ZalreTec
                 }
 
                 // The Remove button follows whether any row is selected.
-                cmdAdd.Enabled = true;
                 cmdRemove.Enabled = dgvURLs.SelectedRows.Count > 0;
                 cmdOK.Focus();
             }
@@ -265,7 +264,6 @@ namespace ZalreTec
                 ClearProposedChanges();
                 ApplySettingsToControls();
 
-                cmdAdd.Enabled = true;
                 cmdRemove.Enabled = dgvURLs.SelectedRows.Count > 0;
                 cmdOK.Focus();
             }
