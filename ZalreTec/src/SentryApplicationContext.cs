@@ -67,8 +67,7 @@ namespace ZalreTec
         //private constructor
         private SentryApplicationContext()
         {
-            // Every startup failure is logged and swallowed, so a failed step can leave the
-            // context running with no form shown.
+            // Every startup failure is logged and ends the application, which has no form to show.
             try
             {
                 // Use the Settings Upgrade method to migrate settings from a previous
@@ -136,6 +135,7 @@ namespace ZalreTec
             catch (Exception ex)
             {
                 Logger.LogError(MethodInfo.GetCurrentMethod(), ex);
+                Application.Exit();
             }
         }
 
@@ -244,9 +244,9 @@ namespace ZalreTec
             }
             catch (Exception ex)
             {
-                // Errors here are logged only, so a failed BeginWatchList can leave no window open
-                // while the app keeps running.
+                // A failed BeginWatchList is logged and ends the application, as a failed login does.
                 Logger.LogError(MethodInfo.GetCurrentMethod(), ex);
+                ExitThread();
             }
         }
 
@@ -255,9 +255,9 @@ namespace ZalreTec
         {
             try
             {
-                // Minimize or confirm only on an ordinary close; a File Exit, an expired account
-                // or a request for the login screen lets the form close without a prompt.
-                if ((mMainForm.FileExitCalled == false) &&
+                // Minimize or confirm only on an ordinary close; a File Exit, a failed load, an
+                // expired account or a request for the login screen lets the form close without a prompt.
+                if ((mMainForm.FileExitCalled == false) && (mMainForm.LoadFailed == false) &&
                     (AccountController.Instance.CurrentAccountExpired == false) &&
                     (mMainForm.UserWantsLoginScreen == false))
                 {
