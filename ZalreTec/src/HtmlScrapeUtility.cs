@@ -61,9 +61,8 @@ namespace ZalreTec
                         {
                            continue;
                         }
-                        // Add throws on a duplicate key, so two inputs sharing a name, such as
-                        // radio buttons, make the whole parse fail.
-                        formObj.Add(key, val);
+                        // Two inputs sharing a name, such as radio buttons, keep the last value.
+                        formObj.SetParamValue(key, val);
 
                     }
                 }
@@ -125,22 +124,21 @@ namespace ZalreTec
 		// If no closing tag follows, the failed match has Index 0, so the inner loop finds no
 		// inputs for this form.
 		formCloseIndex = m.Index;
+		// Action and method are read only from the form's own opening tag.
+		int formTagEnd = inputCloseRegex.Match(pageData, formIt ).Index;
 		//grab action
 		m = actionRegex.Match(pageData, formIt );
-		if (m.Success)
+		if (m.Success && m.Index < formTagEnd)
 		{
 			formObj.Action = m.Groups["rhs"].ToString();
 		}
 
 		//grab method
 		m = methodRegex.Match(pageData, formIt );
-		if(m.Success)
-		{
-			if (m.Groups["rhs"].ToString().ToLower().Trim() == "post")
-					formObj.Method = "POST";
-				else
-					formObj.Method = "GET";
-		}
+		if (m.Success && m.Index < formTagEnd && m.Groups["rhs"].ToString().ToLower().Trim() == "post")
+			formObj.Method = "POST";
+		else
+			formObj.Method = "GET";
 
 		inputIt = formIt;
 		// Inputs are counted only while they start before the form's closing tag.
@@ -164,7 +162,7 @@ namespace ZalreTec
 				// is not encoded twice.
 				key = HTTPClient.UrlDecode(key); //decode so that it is not encoded twice
 				val = HTTPClient.UrlDecode(val);
-    				formObj.Add(HTTPClient.UrlDataEncode(key), HTTPClient.UrlDataEncode(val));
+    				formObj.SetParamValue(HTTPClient.UrlDataEncode(key), HTTPClient.UrlDataEncode(val));
 			}
 		}
 

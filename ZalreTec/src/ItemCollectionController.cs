@@ -779,7 +779,7 @@ namespace ZalreTec
                     var refreshedItem = ItemUpdater.LoadItem(auctionForUpdate, out failureReason);
                     if (failureReason != ItemLoadFailureReason.None)
                         Logger.LogWarning(MethodInfo.GetCurrentMethod(),
-                                          "Item #" + refreshedItem.Number + ", Load Failure: " + failureReason.ToString(),
+                                          "Item #" + auctionForUpdate.Number + ", Load Failure: " + failureReason.ToString(),
                                           LogCategory.Failure | LogCategory.ItemRefresh);
                 }
             }

@@ -247,6 +247,19 @@ namespace ZalreTec.Tests
             cancelled.mResult = bidresult.USER_CANCELLED;
             other.UpdateWithBidResult(cancelled);
             Assert.Equal("", other.MyBidStatus);
+
+            // The refresh after a bid finds the item gone: the failure is kept on the row.
+            Harness.Control("/set?item=770000000005&number=770000000005gone");
+            typeof(ItemCollectionController).GetMethod("BidderRunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(controller, new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(cancelled, null, false) });
+            Assert.True(other.LastRefreshFailed);
+
+            // The forms of a bid page: two inputs of one name (radio buttons) keep the last; each
+            // form has its own action and method (GET when it names none).
+            var forms = HtmlScrapeUtility.ParseForm("<form><input name='a' value='1'><input name='a' value='2'></form>");
+            Assert.Equal("2", forms[0].GetParamValue("a"));
+            forms = HtmlScrapeUtility.ParseFormOld("<form><input name=\"a\" value=\"1\"><input name=\"a\" value=\"2\"></form><form action=\"b\" method=\"post\"></form>");
+            Assert.Equal(new[] { "", "GET", "2", "b", "POST" }, new[] { forms[0].Action, forms[0].Method, forms[0].GetParamValue("a"), forms[1].Action, forms[1].Method });
         }
 
         [Fact]
