@@ -190,7 +190,7 @@ namespace ZalreTec
 
             string result = "";
             version = "";
-            int newVer = 0;
+            Version newVer = null;
             path = "";
 
             try
@@ -216,7 +216,7 @@ namespace ZalreTec
 
                         reader.ReadToFollowing("version");
                         version = reader.ReadString();
-                        newVer = int.Parse(version.Replace(".", ""));
+                        newVer = new Version(version);
                     }
                 }
             }
@@ -226,7 +226,7 @@ namespace ZalreTec
                 return false;
             }
 
-            if (ModMain.VersionNumber < newVer)
+            if (new Version(ModMain.VersionString) < newVer)
             {
                 return true;
             }

@@ -250,13 +250,11 @@ namespace ZalreTec
                     Logger.LogError(MethodBase.GetCurrentMethod(), ex, "Updating end time date format");
                 }
                 string txtPath = txtLogFileLocation.Text.Trim();
-                // The location must parse as an absolute URI. Anything else throws and reaches the
-                // outer handler, which closes the dialog without saving.
-                Uri logFileLocation = new Uri(txtPath.Trim());
-                // The log file is copied only when the new folder exists, an earlier folder is
-                // known, and the path actually differs. Otherwise the log settings keep their
-                // current folder.
-                if (System.IO.Directory.Exists(logFileLocation.LocalPath) && originalLogFolder != null && !string.IsNullOrEmpty(originalLogFolder.LocalPath) && logFileLocation.LocalPath != originalLogFolder.LocalPath)
+                // The log file is copied only when the location parses as an absolute URI, the new
+                // folder exists, an earlier folder is known, and the path actually differs.
+                // Otherwise the log settings keep their current folder.
+                Uri logFileLocation;
+                if (Uri.TryCreate(txtPath.Trim(), UriKind.Absolute, out logFileLocation) && System.IO.Directory.Exists(logFileLocation.LocalPath) && originalLogFolder != null && !string.IsNullOrEmpty(originalLogFolder.LocalPath) && logFileLocation.LocalPath != originalLogFolder.LocalPath)
                 {
                     Logger.LogInformation(MethodBase.GetCurrentMethod(), "Copying log file from directory " + originalLogFolder.LocalPath + " to " + logFileLocation.LocalPath + "...", LogCategory.ApplyingOptions);
                     try

@@ -402,10 +402,9 @@ namespace ZalreTec
                 // The file dialog opens on the saved sound file, not on the one picked earlier in
                 // this session.
                 openSoundFileDialog.FileName = Settings.Default.AuctionWinnerSoundFile?.LocalPath;
-                openSoundFileDialog.ShowDialog(this);
-                // FileName still holds the starting path after a cancelled dialog, so cancel only
-                // takes the new-file branch if the text box differs from the saved file.
-                if (!string.IsNullOrEmpty(openSoundFileDialog.FileName))
+                // FileName still holds the starting path after a cancelled dialog, so only OK
+                // takes the new-file branch.
+                if (openSoundFileDialog.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(openSoundFileDialog.FileName))
                 {
                     // The field and text box are updated only on a real change, so picking the
                     // same file leaves them as they are.
@@ -454,10 +453,9 @@ namespace ZalreTec
             try
             {
                 // Like the won-auction button, this opens on the saved path, and a cancel keeps
-                // that path.
+                // the text box as it is.
                 openSoundFileDialog.FileName = Settings.Default.BidChangeSoundFile?.LocalPath;
-                openSoundFileDialog.ShowDialog(this);
-                if (!string.IsNullOrEmpty(openSoundFileDialog.FileName))
+                if (openSoundFileDialog.ShowDialog(this) == DialogResult.OK && !string.IsNullOrEmpty(openSoundFileDialog.FileName))
                 {
                     // This is an ordinal, case-sensitive compare, so a path that differs only in
                     // case counts as new.

@@ -156,6 +156,20 @@ namespace ZalreTec.Tests
             {
                 AppDomain.Unload(older);
             }
+
+            // A served version with more digits is not newer: 1.11.72 is older than 3.0.0.
+            FieldInfo served = typeof(StandIn.Program).GetField("exePath", BindingFlags.NonPublic | BindingFlags.Static);
+            object exe = served.GetValue(null);
+            served.SetValue(null, Path.Combine(bin, "HtmlAgilityPack.dll"));
+            try
+            {
+                Assert.False(SettingsManager.CheckForUpdate(out path, out version));
+                Assert.Equal("1.11.72", version);
+            }
+            finally
+            {
+                served.SetValue(null, exe);
+            }
         }
 
         /// <summary>Each tab of the options dialog is saved by OK and applied back to the watch list.</summary>
@@ -192,6 +206,15 @@ namespace ZalreTec.Tests
                     }, f => f.Modal);
                     Click(options, "tpAlerts", "cmdBidChangeFile");
                     Assert.Equal(Harness.DataDirectory + "maint-bid.wav", Get<TextBox>(options, "txtBidChangeFile").Text);
+                    // A pick cancelled keeps what the box holds, though the dialog opens on the saved file.
+                    Settings.Default.BidChangeSoundFile = Settings.Default.AuctionWinnerSoundFile = new Uri(Harness.DataDirectory + "maint-won.wav");
+                    foreach (string picker in new[] { "cmdBidChangeFile", "cmdWonAuctionFile" })
+                    {
+                        WhenShown<Form>(dialog => dialog.Close(), f => f.Modal);
+                        Click(options, "tpAlerts", picker);
+                    }
+                    Assert.Equal(Harness.DataDirectory + "maint-bid.wav", Get<TextBox>(options, "txtBidChangeFile").Text);
+                    Assert.Equal("", Get<TextBox>(options, "txtWonFile").Text);
                     Get<TextBox>(options, "txtWonFile").Text = Harness.DataDirectory + "maint-won.wav";
                     Get<CheckBox>(options, "chkDontPlaySounds").Checked = Settings.Default.PlaySound;
                     Get<TextBox>(options, "txtSearchPage").Text = "http://search.example/find";
@@ -209,11 +232,13 @@ namespace ZalreTec.Tests
                     Click(options, "tpGridColumns", "cmdRemoveColumn");
                     Get<FontDialog>(options, "fontDialog").Font = new Font(FontFamily.GenericSansSerif, 11f, FontStyle.Bold);
                     Call(options, "fontDialog_Apply", options, EventArgs.Empty);
-                    // Logging.
+                    // Logging; an emptied log folder (a refused pick empties it) keeps the saved one.
+                    Get<TextBox>(options, "txtLogFileLocation").Text = "";
                     Get<RadioButton>(options, "MaxLogging").Checked = true;
                     bool playSound = Settings.Default.PlaySound;
 
-                    Ok(options);
+                    // Mono's Close validates the emptied box, which says it can't be written to.
+                    Harness.AnswerDialogs(() => Ok(options));
                     Assert.Equal(new TimeSpan(0, 3, 20), Settings.Default.RefreshWaitTime);
                     Assert.Equal(Color.FromArgb(128, 255, 128).ToArgb(), Settings.Default.HighBidderColor.ToArgb());
                     Assert.Equal(Color.FromArgb(128, 255, 128).ToArgb(), watch.HighBidderColor.ToArgb());
